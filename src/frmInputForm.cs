@@ -68,6 +68,7 @@ namespace GallaRex
       this.txtInputValue.Name = "txtInputValue";
       this.txtInputValue.Size = new Size(230, 19);
       this.txtInputValue.TabIndex = 5;
+      this.txtInputValue.KeyPress += new KeyPressEventHandler(this.txtInputValue_KeyPress);
       this.lblDescription.Location = new Point(5, 5);
       this.lblDescription.Name = "lblDescription";
       this.lblDescription.Size = new Size(230, 15);

@@ -136,6 +136,7 @@ namespace GallaRex
 				{
 					frmUserLogin aLoginForm = new frmUserLogin();
 					aLoginForm.ShowDialog();
+					aLoginForm.Dispose();
 					PrepareStartupValue(aForm.GetFirmDatabaseFile());
 				}
 				catch
@@ -543,7 +544,7 @@ namespace GallaRex
 				aCommand.Parameters.AddWithValue("@IsCancelReceipt", "Hayır");
 				aCommand.Parameters.AddWithValue("@IsTreat", "Hayır");
 				aCommand.Parameters.AddWithValue("@IsVipCustomer", BoolToTRStr(OpenTableStartupForm.chkIsVip.Checked));
-				aCommand.Parameters.AddWithValue("@IsGuest", BoolToTRStr(OpenTableStartupForm.chkIsVip.Checked));
+				aCommand.Parameters.AddWithValue("@IsGuest", BoolToTRStr(OpenTableStartupForm.chkIsGuest.Checked));
 				aCommand.Parameters.AddWithValue("@GuestsFromOther", OpenTableStartupForm.cmbGuestFromOuther.Text);
 				aCommand.Parameters.AddWithValue("@GuestsFromEmployeeCode", OpenTableStartupForm.cmbEmployee.Text);
 				aCommand.Parameters.AddWithValue("@PrintCounter", "0");
@@ -556,6 +557,7 @@ namespace GallaRex
 					this.TransID = TransID;
 					this.ReceiptNo = ReceiptNo;
 					aCommand.Dispose();
+					OpenTableStartupForm.Dispose();
 					return true;
 				}
 				catch(Exception ex)
@@ -565,7 +567,8 @@ namespace GallaRex
 					return false;
 				}
 			}
-			else return false;
+			OpenTableStartupForm.Dispose();
+			return false;
 		}
 		
 		private string GetReceiptNo()
@@ -1573,8 +1576,8 @@ namespace GallaRex
 						break;
 					}
 				}
-				InputForm.Dispose();
 			}
+			InputForm.Dispose();
 		}
 
 		private void menuItem6_Click(object sender, System.EventArgs e)

@@ -278,6 +278,7 @@ namespace GallaRex
                     break;
             }
             selectManagement.ShowDialog();
+            selectManagement.Dispose();
             // A cancelled dialog leaves SelectedProductCode and both lists unchanged.
             if (!selectManagement.IsTransOK)
                 return;
