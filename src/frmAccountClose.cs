@@ -161,7 +161,7 @@ namespace GallaRex
             FillDataSetColumn();
             aBind.DataSource = aDataSet;
             aBind.DataMember = "PaymentList";
-            grdPaymentList.DataSource = aBind;
+            grdPaymentList.DataSource = aDataSet.Tables["PaymentList"];
             if (frmMainForm.CheckConnectionDB())
             {
                 FbCommand FbComm = new FbCommand();

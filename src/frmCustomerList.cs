@@ -20,7 +20,6 @@ namespace GallaRex
 		private System.Windows.Forms.Button button2;
 		private System.Windows.Forms.Button button3;
 		private System.Windows.Forms.Button button4;
-		private System.Windows.Forms.BindingSource aBind;
 		private DataSet aDataSet;
 		public string SelectedPresentCode = string.Empty;
 		public string SelectedPresentTitle = string.Empty;
@@ -116,7 +115,6 @@ namespace GallaRex
 		private void frmCustomerList_Load(object sender, EventArgs e)
 		{
 			aDataSet = new DataSet();
-			aBind = new BindingSource();
 			ExecuteQueryCustomerList();
 		}
 
@@ -133,10 +131,7 @@ namespace GallaRex
 			aAdap.Fill(aDataSet, "PRESENTCARD");
 			aDataSet.Tables["PRESENTCARD"].Columns["CODE"].ColumnName = "Cari Kodu";
 			aDataSet.Tables["PRESENTCARD"].Columns["TITLE"].ColumnName = "Cari Unvanı";
-			aBind.DataSource = null;
-			aBind.DataSource = aDataSet;
-			aBind.DataMember = "PRESENTCARD";
-			grdCustomerList.DataSource = aBind;
+			grdCustomerList.DataSource = aDataSet.Tables["PRESENTCARD"];
 			aAdap.Dispose();
 		}
 

@@ -479,7 +479,7 @@ namespace GallaRex
 					aBind.DataSource = null;
 					aBind.DataSource = aDataSet;
 					aBind.DataMember = "resttransdetail";
-					grdRestTransDetail.DataSource = aBind;
+					grdRestTransDetail.DataSource = aDataSet.Tables["resttransdetail"];
 					SetGridColumn();
 
 					pnlTableList.SendToBack();

@@ -162,7 +162,7 @@ namespace GallaRex
                 this.aBind.DataSource = (object)null;
                 this.aBind.DataSource = (object)this.aDataSet;
                 this.aBind.DataMember = "RESTPRODUCTS";
-                this.grdProductList.DataSource = (object)this.aBind;
+                this.grdProductList.DataSource = (object)this.aDataSet.Tables["RESTPRODUCTS"];
                 this.SetGridColumns();
                 fbDataAdapter.Dispose();
             }

@@ -172,7 +172,7 @@ namespace GallaRex
 			aBind.DataSource = null;
 			aBind.DataSource = aDataSet;
 			aBind.DataMember = "RESTTABLEDHOTE";
-			grdTableDhoteList.DataSource = aBind;
+			grdTableDhoteList.DataSource = aDataSet.Tables["RESTTABLEDHOTE"];
 			SetGridColumns();
 			aAdap.Dispose();
 		}
