@@ -38,7 +38,10 @@ public sealed class App : IDisposable
 
 	public App()
 	{
-		Process.Start(new ProcessStartInfo("bash", Path.Combine(Repo, "db/create.sh") + " " + DataFolder) { UseShellExecute = false }).WaitForExit();
+		Process Create = Process.Start(new ProcessStartInfo("bash", Path.Combine(Repo, "db/create.sh") + " " + DataFolder) { UseShellExecute = false });
+		Create.WaitForExit();
+		if (Create.ExitCode != 0)
+			throw new InvalidOperationException("db/create.sh could not make the sample databases");
 		CashDesk = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CashDesk.exe") + " " + CashDeskPort) { UseShellExecute = false, RedirectStandardOutput = true });
 		CashDesk.OutputDataReceived += (s, e) => { if (e.Data != null) lock (CashDeskLines) CashDeskLines.Add(e.Data); };
 		CashDesk.BeginOutputReadLine();
@@ -186,7 +189,51 @@ public sealed class App : IDisposable
 	/// <summary>Taps a button, or any control, through the handlers that the form attached to it.</summary>
 	public static void Click(object Owner, string Field)
 	{
-		typeof(Control).GetMethod("OnClick", Any).Invoke(Get<Control>(Owner, Field), new object[] { EventArgs.Empty });
+		Raise(Get<Control>(Owner, Field), "OnClick", EventArgs.Empty);
+	}
+
+	/// <summary>Raises an event of a control, as Windows Forms does, through its On... method.</summary>
+	public static void Raise(Control Control, string OnEvent, EventArgs Args)
+	{
+		Control.GetType().GetMethod(OnEvent, Any, null, new[] { Args.GetType() }, null).Invoke(Control, new object[] { Args });
+	}
+
+	/// <summary>A key typed into a control; true when the control let it through.</summary>
+	public static bool Type(Control Control, char Key)
+	{
+		KeyPressEventArgs Args = new KeyPressEventArgs(Key);
+		Raise(Control, "OnKeyPress", Args);
+		return !Args.Handled;
+	}
+
+	/// <summary>Taps a table in the main form's table list.</summary>
+	public void Tap(string Table)
+	{
+		Run(() =>
+		{
+			ListView Tables = Get<ListView>(Main, "lstTableList");
+			Tables.SelectedItems.Clear();
+			Tables.Items.Cast<ListViewItem>().First(i => i.Text == Table).Selected = true;
+			Raise(Tables, "OnItemActivate", EventArgs.Empty);
+		});
+	}
+
+	/// <summary>Opens a closed table with a guest count of 2 and shows its empty bill.</summary>
+	public void OpenTable(string Table)
+	{
+		Expect<frmOpenTableStartup>(f => { f.txtPersonCount.Text = "2"; Click(f, "button2"); });
+		Tap(Table);
+		Done();
+	}
+
+	public ListViewItem TableItem(string Table)
+	{
+		return Run(() => Get<ListView>(Main, "lstTableList").Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == Table));
+	}
+
+	public string LabelText(string Field)
+	{
+		return Run(() => Get<Control>(Main, Field).Text);
 	}
 
 	public static object Scalar(string Sql, params object[] Args)
