@@ -241,9 +241,9 @@ namespace GallaRex
 
 		private void SetSelectedTabledhoteCode()
 		{
-			// CurrentRowIndex is -1 when the grid has no current row, which leaves the selection
-			// empty.
-			if (grdTableDhoteList.CurrentRowIndex > -1)
+			// CurrentRowIndex is -1 when the grid has no current row, and past the rows on the empty
+			// new-row line, which both leave the selection empty.
+			if (grdTableDhoteList.CurrentRowIndex > -1 && grdTableDhoteList.CurrentRowIndex < aDataSet.Tables["RESTTABLEDHOTE"].Rows.Count)
 			{
 				if (aDataSet.Tables["RESTTABLEDHOTE"].Rows[grdTableDhoteList.CurrentRowIndex]["ID"].ToString() != string.Empty)
 				{

@@ -1,7 +1,8 @@
 /*
  * Borderless login shown once the company database is open. OK checks the typed user code and
  * password against USERCARD of the company database: a right pair sets global.CurrentUser and
- * global.Pass and closes the form, a wrong or empty one is refused and the form stays. With
+ * global.Pass, saves them into the settings file, whose user the settings form reads and lists the
+ * firms of, and closes the form; a wrong or empty one is refused and the form stays. With
  * global.IsAutoLogin the user and password read from the settings file are filled in. Cancel ends
  * the program, so nothing runs past the login without it.
  */
@@ -61,6 +62,10 @@ namespace GallaRex
 			}
 			global.CurrentUser = txtUserCode.Text;
 			global.Pass = txtPassword.Text;
+			using (frmGeneralSettings Settings = new frmGeneralSettings())
+			{
+				Settings.SaveGeneralSettings(false);
+			}
 			this.Close();
 		}
 

@@ -112,7 +112,12 @@ public sealed class App : IDisposable
 		// Run outside the timer's tick, so that the timer goes on answering the dialogs that the
 		// answer itself opens.
 		Pending = Top;
-		Top.BeginInvoke((MethodInvoker)(() => { Pending = null; Found.Value(Top); }));
+		Top.BeginInvoke((MethodInvoker)(() =>
+		{
+			Pending = null;
+			try { Found.Value(Top); }
+			catch (Exception ex) { Unexpected.Add(Top.GetType().Name + ": " + (ex.InnerException ?? ex).Message); }
+		}));
 	}
 
 	static string MessageText(Form f)

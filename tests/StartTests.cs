@@ -74,6 +74,24 @@ public class StartTests
 		App.Done();
 		Assert.Equal("Kullanıcı Kodu veya Şifre Hatalı.", App.LastMessage());
 		Assert.Equal("GARSON2", global.CurrentUser);
-		global.CurrentUser = "GARSON1";
+		Assert.Contains("UserName=GARSON2", File.ReadAllLines(global.SettingsFile));
+		App.Expect<frmUserLogin>(f => { App.Set(f, "txtUserCode", "GARSON1"); App.Set(f, "txtPassword", "1234"); App.Click(f, "button1"); });
+		App.Run(() => new frmUserLogin().ShowDialog());
+		App.Done();
+	}
+
+	[Fact]
+	public void SettingsListTheUsersFirmsYearsAndDepots()
+	{
+		App.Expect<frmGeneralSettings>(f =>
+		{
+			Assert.Equal(new[] { "001" }, App.Get<ComboBox>(f, "cmbFirmList").Items.Cast<string>());
+			Assert.Equal(new[] { "2026" }, App.Get<ComboBox>(f, "cmbWorkYear").Items.Cast<string>());
+			Assert.Equal(new[] { "D01", "D02" }, App.Get<ComboBox>(f, "cmbDepotCode").Items.Cast<string>());
+			App.Click(f, "button3");
+		});
+		App.Run(() => App.Click(App.Main, "button9"));
+		App.Done();
+		Assert.Equal("GARSON1", global.CurrentUser);
 	}
 }
