@@ -1572,6 +1572,7 @@ namespace GallaRex
 					{
 						ListViewItem aItem  = new ListViewItem();
 						aItem = lstTableList.Items[i];
+						aItem.Selected = true;
 						LoadTableTransValue(aItem.Text, aItem);
 						break;
 					}

@@ -35,12 +35,13 @@ public class TableTests
 		App.Run(() => App.Get<MenuItem>(App.Main, "menuItem5").PerformClick());
 		App.Done();
 		Assert.Equal("203", App.LabelText("lblTableNo"));
-		App.Run(() => App.Click(App.Main, "button3"));
+		App.Run(() => { App.Click(App.Main, "button3"); App.Get<ListView>(App.Main, "lstTableList").SelectedItems.Clear(); });
 		App.Expect<frmInputForm>(f => { f.txtInputValue.Text = "203"; App.Click(f, "button1"); });
 		App.Run(() => App.Get<MenuItem>(App.Main, "menuItem5").PerformClick());
 		App.Done();
 		Assert.Equal("203", App.LabelText("lblTableNo"));
 		Assert.Equal(0, App.Run(() => App.Main.Controls.GetChildIndex(App.Get<Panel>(App.Main, "pnlTableAccountDetail"))));
+		Assert.True(App.Run(() => App.TableItem("203").Selected));
 		App.Run(() => App.Click(App.Main, "button3"));
 	}
 
