@@ -20,8 +20,8 @@ namespace GallaRex
     public class frmProductList : Form
     {
         /// <summary>
-        /// Sits between aDataSet and the grid, and is pointed again at the dataset after each grid
-        /// query.
+        /// Pointed again at the dataset after each grid query; the grid itself is bound to the
+        /// table, whose name its table style maps.
         /// </summary>
         private BindingSource aBind;
         /// <summary>

@@ -2,7 +2,7 @@
  * Shows a borderless picker over the resttabledhote table and leaves the chosen row's ID in
  * SelectedTabledhoteID for the caller to read after the form closes. Loading and the search button
  * both go through ExecuteQueryTabledhoteList, which builds SQL from GetSelectString, fills a fresh
- * table in aDataSet, binds it through aBind and then renames columns so SetColumnStyle's mappings
+ * table in aDataSet, binds the grid to it and then renames columns so SetColumnStyle's mappings
  * match. The select button and a grid double-click share one path that reads the current grid
  * row's ID, while cancel clears it.
  */
