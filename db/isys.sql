@@ -91,6 +91,7 @@ INSERT INTO RestProducts VALUES (3, 'P003', 'Adana Kebap', 180, '02', 'Mutfak Ya
 INSERT INTO RestProducts VALUES (4, 'P004', 'Izgara Köfte', 160, '02', 'Mutfak Yazıcısı 2', 4);
 INSERT INTO RestProducts VALUES (5, 'P005', 'Ayran', 20, '03', 'Kasa Yazıcısı', 5);
 INSERT INTO RestProducts VALUES (6, 'P006', 'Çay', 10, '03', 'Çay Ocağı Yazıcısı', 6);
+INSERT INTO RestTableDhote VALUES (2, 'FM02', 'Tatlı Tabağı', 'Günün tatlıları');
 INSERT INTO RestTableDhote VALUES (1, 'FM01', 'Öğle Menüsü', 'Çorba, kebap ve ayran');
 INSERT INTO RestTableDhoteDetail VALUES (1, 'P001', 1, 35);
 INSERT INTO RestTableDhoteDetail VALUES (1, 'P003', 1, 150);

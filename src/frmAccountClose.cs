@@ -67,7 +67,6 @@ namespace GallaRex
                             {
                                 this.PresentCode = CustomerList.SelectedPresentCode;
                                 this.PresentTitle = CustomerList.SelectedPresentTitle;
-                                InsertPayment(GetInputValue("Tutar Girişi", "Ödeme Tutarını Giriniz :"));
                             }
                             CustomerList.Dispose();
                         }
@@ -78,7 +77,8 @@ namespace GallaRex
                         }
                         else 
                         {
-                            InsertPresentTrans("B", "Evrak", Convert.ToDouble(txtPaymentAmount.Text));
+                            try { InsertPresentTrans("B", "Evrak", Convert.ToDouble(txtPaymentAmount.Text)); }
+                            catch (Exception Err) { ErrorMessage = Err.ToString(); IsTrans = false; }
                         }
                     }
                     #endregion
@@ -86,12 +86,16 @@ namespace GallaRex
                     for (int i = 0; i < aDataSet.Tables[0].Rows.Count; i++)
                     {
                         try { SavePaymentTrans(i); }
-                        catch { IsTrans = false; }
+                        catch (Exception Err) { ErrorMessage = Err.ToString(); IsTrans = false; }
                         #region 
                         PaymentType = aDataSet.Tables[0].Rows[i]["PaymentKind"].ToString();// PaymentKind
                         if (PaymentType == "Ticket" || PaymentType == "Multi Net")
                         {
-                            if (IsInsertPresentTrans) { InsertPresentTrans("A","Evrak",Convert.ToDouble(aDataSet.Tables[0].Rows[i]["PaymentAmount"].ToString())); }
+                            if (IsInsertPresentTrans)
+                            {
+                                try { InsertPresentTrans("A","Evrak",Convert.ToDouble(aDataSet.Tables[0].Rows[i]["PaymentAmount"].ToString())); }
+                                catch (Exception Err) { ErrorMessage = Err.ToString(); IsTrans = false; }
+                            }
                         }
                         if (PaymentType == "Nakit")
                         {
@@ -129,7 +133,7 @@ namespace GallaRex
                     }
                     #region Hesap Yükemeli Güncelleme
                     try { CloseAccountTrans(); }
-                    catch { IsTrans = false; }
+                    catch (Exception Err) { ErrorMessage = Err.ToString(); IsTrans = false; }
                     #endregion
                     if (IsTrans) 
                     {
@@ -216,8 +220,8 @@ namespace GallaRex
             Double NetAmount = 0;
             Double Remainder = 0;
             Double PaymentAmount = 0;
-            if (!string.IsNullOrEmpty(this.txtDiscountAmount.Text)) { DiscountAmount = Convert.ToDouble(this.txtDiscountAmount.Text); }
-            if (!string.IsNullOrEmpty(this.txtBaksheeshAmount.Text)) { BaksheeshAmount = Convert.ToDouble(this.txtBaksheeshAmount.Text); }
+            Double.TryParse(this.txtDiscountAmount.Text, out DiscountAmount);
+            Double.TryParse(this.txtBaksheeshAmount.Text, out BaksheeshAmount);
             if (!string.IsNullOrEmpty(this.txtPaymentAmount.Text)) { PaymentAmount = Convert.ToDouble(this.txtPaymentAmount.Text); }
 
             NetAmount = this.Amount + BaksheeshAmount - DiscountAmount;
@@ -420,11 +424,14 @@ namespace GallaRex
             {
                 FbCommand MasterCommand = new FbCommand();
                 frmMainForm.CheckCommandConnectionTransaction(MasterCommand);
+                Double DiscountAmount, BaksheeshAmount;
+                Double.TryParse(this.txtDiscountAmount.Text, out DiscountAmount);
+                Double.TryParse(this.txtBaksheeshAmount.Text, out BaksheeshAmount);
                 MasterCommand.CommandText = "Update RestTransMaster Set Amount=@Amount, DiscountAmount=@DiscountAmount, DistanceAmount=@DistanceAmount, BaksheeshAmount=@BaksheeshAmount, NetAmount=@NetAmount, IsTransClosed=@IsTransClosed,FinishTime=@FinishTime, PresentCode=@PresentCode, PresentTitle=@PresentTitle where ID=@ID";
                 MasterCommand.Parameters.AddWithValue("@Amount", this.Amount);
-                MasterCommand.Parameters.AddWithValue("@DiscountAmount", Convert.ToDouble(this.txtDiscountAmount.Text));
-                MasterCommand.Parameters.AddWithValue("@DistanceAmount", this.Amount - Convert.ToDouble(this.txtDiscountAmount.Text));
-                MasterCommand.Parameters.AddWithValue("@BaksheeshAmount", Convert.ToDouble(this.txtBaksheeshAmount.Text));
+                MasterCommand.Parameters.AddWithValue("@DiscountAmount", DiscountAmount);
+                MasterCommand.Parameters.AddWithValue("@DistanceAmount", this.Amount - DiscountAmount);
+                MasterCommand.Parameters.AddWithValue("@BaksheeshAmount", BaksheeshAmount);
                 MasterCommand.Parameters.AddWithValue("@NetAmount", Convert.ToDouble(this.txtNetAmount.Text));
                 MasterCommand.Parameters.AddWithValue("@IsTransClosed", "Evet");
                 MasterCommand.Parameters.AddWithValue("@FinishTime", DateTime.Now.ToLongTimeString());

@@ -144,8 +144,8 @@ namespace GallaRex
 		{
 			if (grdCustomerList.CurrentRowIndex > -1)
 			{
-				SelectedPresentCode = aDataSet.Tables["PRESENTCARD"].Rows[grdCustomerList.CurrentRowIndex]["Cari Kodu"].ToString();
-				SelectedPresentTitle = aDataSet.Tables["PRESENTCARD"].Rows[grdCustomerList.CurrentRowIndex]["Cari Unvanı"].ToString();
+				SelectedPresentCode = aDataSet.Tables["PRESENTCARD"].DefaultView[grdCustomerList.CurrentRowIndex]["Cari Kodu"].ToString();
+				SelectedPresentTitle = aDataSet.Tables["PRESENTCARD"].DefaultView[grdCustomerList.CurrentRowIndex]["Cari Unvanı"].ToString();
 			}
 			this.Close();
 		}

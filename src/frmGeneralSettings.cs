@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data.SqlTypes;
+using System.Security.Cryptography;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace GallaRex
@@ -116,6 +117,9 @@ namespace GallaRex
                 @global.PortNo = SectionParseValue(oreader.ReadLine());
                 @global.CurrentUser = SectionParseValue(oreader.ReadLine());
                 @global.Pass = SectionParseValue(oreader.ReadLine());
+                // The password is kept protected for this user; a file that holds it plain is read as it is.
+                try { @global.Pass = System.Text.Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(@global.Pass), null, DataProtectionScope.CurrentUser)); }
+                catch { }
 
                 string zIsAutoLogin= SectionParseValue(oreader.ReadLine());
 
@@ -231,7 +235,7 @@ namespace GallaRex
             osw.WriteLine("DefaultWorksYear=" + @global.WorkYear);
             osw.WriteLine("TCPPort=" + @global.PortNo);
             osw.WriteLine("UserName=" + @global.CurrentUser);
-            osw.WriteLine("Pass=" + @global.Pass);
+            osw.WriteLine("Pass=" + Convert.ToBase64String(ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(@global.Pass ?? string.Empty), null, DataProtectionScope.CurrentUser)));
             osw.WriteLine("IsAutoLogin=" + Convert.ToString(@global.IsAutoLogin));
             osw.WriteLine("DepotCode=" + @global.DepotCode);
             osw.WriteLine("CashMachineIP=" + @global.CashMachineIP);
@@ -273,7 +277,7 @@ namespace GallaRex
             {
                 string sDBFile = txtServerIP.Text + ":" + txtPremiumPath.Text + "\\" + "COMPANY" + ".FDB";
                 
-                string sConnStr = "User=SYSDBA;Password=masterkey;Database=" + sDBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+                string sConnStr = "User=" + @global.DBUser + ";Password=" + @global.DBPassword + ";Database=" + sDBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 
                 if (@global.CompanyConnection == null)
                     @global.CompanyConnection = new FirebirdSql.Data.FirebirdClient.FbConnection(sConnStr);
@@ -281,8 +285,8 @@ namespace GallaRex
                 if (@global.CompanyConnection.State.ToString() != "Closed")
                 {
                     @global.CompanyConnection.Close();
-                    @global.CompanyConnection.ConnectionString = sConnStr;
                 }
+                @global.CompanyConnection.ConnectionString = sConnStr;
 
                 try
                 {
@@ -314,7 +318,7 @@ namespace GallaRex
                     try
                     {
                         aCommand.Connection = @global.CompanyConnection;
-                        if (@global.CompanyTransaction == null)
+                        if (@global.CompanyTransaction == null || @global.CompanyTransaction.Connection != @global.CompanyConnection)
                         {
                             @global.CompanyTransaction = @global.CompanyConnection.BeginTransaction();
                         }
@@ -338,6 +342,9 @@ namespace GallaRex
                     }
                     catch
                     {
+                        if (aReader != null) aReader.Close();
+                        aCommand.Parameters.Clear();
+                        MessageBox.Show("Firma Listesi Yüklenemedi.");
                     }
                 }
             }
@@ -427,7 +434,7 @@ namespace GallaRex
         public string FileToStringConvert(string FileName)
         {
             string strCoVal="";
-            using (StreamReader Sr = new StreamReader(@global.SettingsFile, System.Text.Encoding.UTF8))
+            using (StreamReader Sr = new StreamReader(FileName, System.Text.Encoding.UTF8))
             {
                 strCoVal = Sr.ReadToEnd();
                 Sr.Close();

@@ -161,12 +161,12 @@ namespace GallaRex
 		private string GetCompanyConnStr()
 		{
 			string DatabaseFile = global.ServerIP + ":" + global.PremiumPath + @"\COMPANY.FDB";
-			return("User=SYSDBA;Password=masterkey;Database=" + DatabaseFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0");
+			return("User=" + global.DBUser + ";Password=" + global.DBPassword + ";Database=" + DatabaseFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0");
 		}
 
 		private void PrepareStartupValue(string DBFile)
 		{
-			FBConnectStr = "User=SYSDBA;Password=masterkey;Database=" + DBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+			FBConnectStr = "User=" + global.DBUser + ";Password=" + global.DBPassword + ";Database=" + DBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 			
 			global.PremiumConnection = new FbConnection(FBConnectStr);										
 			global.PremiumConnection.Open();
@@ -330,6 +330,7 @@ namespace GallaRex
 			
 			catch
 			{
+				MessageBox.Show("Masa Listesi Yüklenemedi, Veritabanını Kontrol Ediniz.");
 			}
 		}
 
@@ -386,9 +387,8 @@ namespace GallaRex
 				aCommand.CommandText = TableStateSQL;
 				aCommand.Parameters.AddWithValue("@tablecode", TableCode);
 				FbDataReader aReader = aCommand.ExecuteReader();
-				if(aReader != null)
+				if(aReader.Read())
 				{
-					aReader.Read();
 					IsTransClosed = aReader["istransclosed"].ToString();
 					TransID = aReader["id"].ToString();
 					ReceiptNo = aReader["receiptno"].ToString();
@@ -425,7 +425,7 @@ namespace GallaRex
 				if(MessageBox.Show("Sunucuya Bilgi Gönderilemedi, Lütfen Sunucu Bilgisayarın Açık Olduğundan Emin Olun, İşlemi Tekrar Denemek İster misiniz?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 				{
 					ConnectSocketClient();
-					SendServerMessage(Msg);
+					ReturnValue = SendServerMessage(Msg);
 				}
 			}
 			return ReturnValue;
@@ -1051,7 +1051,7 @@ namespace GallaRex
 
 		private void SetProductPiece(int TagNo)
 		{
-			int RowIndex = grdRestTransDetail.CurrentRowIndex;
+			int RowIndex = grdRestTransDetail.CurrentRowIndex > -1 ? aDataSet.Tables["resttransdetail"].Rows.IndexOf(aDataSet.Tables["resttransdetail"].DefaultView[grdRestTransDetail.CurrentRowIndex].Row) : -1;
 			if(RowIndex > -1)
 			{
 				if(aDataSet.Tables["resttransdetail"].Rows[RowIndex]["İptal"].ToString() != "Evet")
@@ -1120,7 +1120,7 @@ namespace GallaRex
 		
 		private void ExecSelectRecordFormForDescription()
 		{
-			int RowIndex = grdRestTransDetail.CurrentRowIndex;
+			int RowIndex = grdRestTransDetail.CurrentRowIndex > -1 ? aDataSet.Tables["resttransdetail"].Rows.IndexOf(aDataSet.Tables["resttransdetail"].DefaultView[grdRestTransDetail.CurrentRowIndex].Row) : -1;
 			if(RowIndex > -1)
 			{
 				frmSelectRecordForm SelectRecord = new frmSelectRecordForm();
@@ -1252,7 +1252,7 @@ namespace GallaRex
 
 		private void ExecSelectRecordFormForProductCancel()
 		{
-			int RowIndex = grdRestTransDetail.CurrentRowIndex;
+			int RowIndex = grdRestTransDetail.CurrentRowIndex > -1 ? aDataSet.Tables["resttransdetail"].Rows.IndexOf(aDataSet.Tables["resttransdetail"].DefaultView[grdRestTransDetail.CurrentRowIndex].Row) : -1;
 			if(RowIndex > -1)
 			{
 				string cid = aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Cid"].ToString();
@@ -1572,6 +1572,7 @@ namespace GallaRex
 					{
 						ListViewItem aItem  = new ListViewItem();
 						aItem = lstTableList.Items[i];
+						lstTableList.SelectedItems.Clear();
 						aItem.Selected = true;
 						LoadTableTransValue(aItem.Text, aItem);
 						break;
@@ -1599,7 +1600,7 @@ namespace GallaRex
 		
 		private void ExecInputDescription()
 		{
-			int RowIndex = grdRestTransDetail.CurrentRowIndex;
+			int RowIndex = grdRestTransDetail.CurrentRowIndex > -1 ? aDataSet.Tables["resttransdetail"].Rows.IndexOf(aDataSet.Tables["resttransdetail"].DefaultView[grdRestTransDetail.CurrentRowIndex].Row) : -1;
 			if(RowIndex > -1)
 			{
 				frmInputForm InputForm = new frmInputForm();
@@ -1626,13 +1627,13 @@ namespace GallaRex
 
 		private void PieceManagement()
 		{
-			int RowIndex = grdRestTransDetail.CurrentRowIndex;
+			int RowIndex = grdRestTransDetail.CurrentRowIndex > -1 ? aDataSet.Tables["resttransdetail"].Rows.IndexOf(aDataSet.Tables["resttransdetail"].DefaultView[grdRestTransDetail.CurrentRowIndex].Row) : -1;
 			if(RowIndex > -1)
 			{
-				if(aDataSet.Tables[0].Rows[grdRestTransDetail.CurrentRowIndex]["İptal"].ToString() != "Evet")
+				if(aDataSet.Tables[0].Rows[RowIndex]["İptal"].ToString() != "Evet")
 				{
-					string Piece = aDataSet.Tables[0].Rows[grdRestTransDetail.CurrentRowIndex]["Miktar"].ToString();
-					string DetailPiece = aDataSet.Tables[0].Rows[grdRestTransDetail.CurrentRowIndex]["Detay Miktar"].ToString();
+					string Piece = aDataSet.Tables[0].Rows[RowIndex]["Miktar"].ToString();
+					string DetailPiece = aDataSet.Tables[0].Rows[RowIndex]["Detay Miktar"].ToString();
 					frmProductSelectManagement ProductSelectManagement = new frmProductSelectManagement();
 					if(string.IsNullOrEmpty(Piece))
 					{

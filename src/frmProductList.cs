@@ -37,7 +37,7 @@ namespace GallaRex
         public string SelectedProductCode;
         /// <summary>
         /// Never added to Controls, so it only serves as a result list for the caller; Load creates
-        /// it only after the connection check passes.
+        /// it before the connection check, so that it is there for the buttons and the caller.
         /// </summary>
         public ListBox aProductList;
         private Label label2;
@@ -66,6 +66,7 @@ namespace GallaRex
             // neither, and ExecuteQueryProductList then loads nothing.
             this.lstProductList.Visible = global.ProductListKind == 1;
             this.grdProductList.Visible = global.ProductListKind == 0;
+            this.aProductList = new ListBox();
             if (!frmMainForm.CheckConnectionDB())
                 return;
             // The dataset and binding must exist before FillProductRecords, because the grid
@@ -74,7 +75,6 @@ namespace GallaRex
             this.aDataSet = new DataSet();
             this.aBind = new BindingSource();
             this.FillProductRecords();
-            this.aProductList = new ListBox();
             this.aProductList.Items.Clear();
             this.FillProductGroups();
         }
@@ -189,6 +189,8 @@ namespace GallaRex
                 };
                 this.lstProductList.Items.Add(listViewItem);
             }
+            fbDataReader.Dispose();
+            fbCommand.Dispose();
         }
 
         private void SetGridColumns()
@@ -269,9 +271,9 @@ namespace GallaRex
             switch (global.ProductListKind)
             {
                 case 0:
-                    // The grid reads the current row through the renamed column; the list reads
-                    // the first selected item.
-                    selectManagement.ProductName = this.aDataSet.Tables["RESTPRODUCTS"].Rows[this.grdProductList.CurrentRowIndex]["Ürün Adı"].ToString();
+                    // The grid reads the current row of its view, which a sort by a column header
+                    // reorders, through the renamed column; the list reads the first selected item.
+                    selectManagement.ProductName = this.aDataSet.Tables["RESTPRODUCTS"].DefaultView[this.grdProductList.CurrentRowIndex]["Ürün Adı"].ToString();
                     break;
                 case 1:
                     selectManagement.ProductName = this.lstProductList.Items[this.lstProductList.SelectedIndices[0]].Text;
@@ -294,12 +296,12 @@ namespace GallaRex
                     {
                         // A row with an empty code produces no pick and clears
                         // SelectedProductCode.
-                        if (this.aDataSet.Tables["RESTPRODUCTS"].Rows[this.grdProductList.CurrentRowIndex]["Ürün Kodu"].ToString() != string.Empty)
+                        if (this.aDataSet.Tables["RESTPRODUCTS"].DefaultView[this.grdProductList.CurrentRowIndex]["Ürün Kodu"].ToString() != string.Empty)
                         {
-                            productName = this.aDataSet.Tables["RESTPRODUCTS"].Rows[this.grdProductList.CurrentRowIndex]["Ürün Adı"].ToString();
+                            productName = this.aDataSet.Tables["RESTPRODUCTS"].DefaultView[this.grdProductList.CurrentRowIndex]["Ürün Adı"].ToString();
                             // Example: code P01, piece 2, detail "1", description1 "az",
                             // description2 empty gives "P01^2^1^az^".
-                            this.SelectedProductCode = this.aDataSet.Tables["RESTPRODUCTS"].Rows[this.grdProductList.CurrentRowIndex]["Ürün Kodu"].ToString() + "^" + returnPiece + "^" + returnDetailPiece + "^" + description1 + "^" + description2;
+                            this.SelectedProductCode = this.aDataSet.Tables["RESTPRODUCTS"].DefaultView[this.grdProductList.CurrentRowIndex]["Ürün Kodu"].ToString() + "^" + returnPiece + "^" + returnDetailPiece + "^" + description1 + "^" + description2;
                             this.aProductList.Items.Add((object)this.SelectedProductCode);
                             break;
                         }
@@ -364,11 +366,13 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// Any click on the grid opens the pick dialog for the grid's current row.
+        /// A click on the grid opens the pick dialog for the grid's current row; with no row, as on
+        /// an empty grid, it does nothing.
         /// </summary>
         private void grdProductList_Click(object sender, EventArgs e)
         {
-            this.ProductSelectOrganization();
+            if (this.grdProductList.CurrentRowIndex > -1 && this.grdProductList.CurrentRowIndex < this.aDataSet.Tables["RESTPRODUCTS"].DefaultView.Count)
+                this.ProductSelectOrganization();
         }
 
         private void lstProductList_ItemActivate(object sender, EventArgs e)

@@ -242,12 +242,13 @@ namespace GallaRex
 		private void SetSelectedTabledhoteCode()
 		{
 			// CurrentRowIndex is -1 when the grid has no current row, and past the rows on the empty
-			// new-row line, which both leave the selection empty.
+			// new-row line, which both leave the selection empty; it counts the rows of the view,
+			// which a sort by a column header reorders.
 			if (grdTableDhoteList.CurrentRowIndex > -1 && grdTableDhoteList.CurrentRowIndex < aDataSet.Tables["RESTTABLEDHOTE"].Rows.Count)
 			{
-				if (aDataSet.Tables["RESTTABLEDHOTE"].Rows[grdTableDhoteList.CurrentRowIndex]["ID"].ToString() != string.Empty)
+				if (aDataSet.Tables["RESTTABLEDHOTE"].DefaultView[grdTableDhoteList.CurrentRowIndex]["ID"].ToString() != string.Empty)
 				{
-					SelectedTabledhoteID = aDataSet.Tables["RESTTABLEDHOTE"].Rows[grdTableDhoteList.CurrentRowIndex]["ID"].ToString();
+					SelectedTabledhoteID = aDataSet.Tables["RESTTABLEDHOTE"].DefaultView[grdTableDhoteList.CurrentRowIndex]["ID"].ToString();
 				}
 				else
 					SelectedTabledhoteID = string.Empty;

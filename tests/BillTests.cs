@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
 using GallaRex;
 using Xunit;
 
@@ -48,9 +49,10 @@ public class BillTests
 			Group.SelectedItem = "Çorbalar";
 			Assert.Equal(new[] { "Ezogelin Çorbası", "Mercimek Çorbası" },
 				App.Get<DataSet>(f, "aDataSet").Tables["RESTPRODUCTS"].Rows.Cast<DataRow>().Select(r => r["Ürün Adı"]));
-			Grid.CurrentRowIndex = 1;
-			App.Click(f, "grdProductList");
+			App.Get<DataSet>(f, "aDataSet").Tables["RESTPRODUCTS"].DefaultView.Sort = "Ürün Adı DESC";
 			Grid.CurrentRowIndex = 0;
+			App.Click(f, "grdProductList");
+			Grid.CurrentRowIndex = 1;
 			App.Click(f, "grdProductList");
 			ListView Picked = App.Get<ListView>(f, "lstSelectedProducts");
 			Assert.True(Picked.Items.Cast<ListViewItem>().All(i => i.Checked));
@@ -100,6 +102,7 @@ public class BillTests
 		App.OpenTable("104");
 		App.Expect<frmProductList>(f =>
 		{
+			App.Click(f, "grdProductList");
 			App.Click(f, "button4");
 			App.Get<DataGrid>(f, "grdProductList").CurrentRowIndex = 0;
 			App.Click(f, "grdProductList");
@@ -112,6 +115,18 @@ public class BillTests
 		App.Run(() => App.Click(App.Main, "button1"));
 		App.Done();
 		Assert.Equal(0L, App.Scalar("select count(*) from RestTransDetail where ID=" + Bill("104")));
+
+		FbConnection Connection = global.PremiumConnection;
+		global.PremiumConnection = new FbConnection(Connection.ConnectionString.Replace("ISYS.FDB", "NONE.FDB"));
+		try
+		{
+			App.ExpectMessage();
+			App.Expect<frmProductList>(f => App.Click(f, "button3"));
+			App.Run(() => App.Click(App.Main, "button1"));
+			App.Done();
+		}
+		finally { global.PremiumConnection = Connection; }
+		Assert.Equal("Veritabanı Bağlantısı Kurulamadı, Lütfen Ağ Bağlantınızı Kontrol Edin.", App.LastMessage());
 	}
 
 	[Fact]
@@ -122,8 +137,8 @@ public class BillTests
 		App.ExpectMessage();
 		App.Expect<frmTableDhoteList>(f =>
 		{
-			App.Set(f, "txtTableDhoteName", "menü");
 			App.Click(f, "button4");
+			App.Get<DataSet>(f, "aDataSet").Tables["RESTTABLEDHOTE"].DefaultView.Sort = "Tabldot Adı";
 			App.Get<DataGrid>(f, "grdTableDhoteList").CurrentRowIndex = 0;
 			App.Click(f, "button2");
 		});

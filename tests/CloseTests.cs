@@ -118,6 +118,22 @@ public class CloseTests
 	}
 
 	[Fact]
+	public void AnEmptyDiscountAndALoneSeparatorAsTipCountAsZero()
+	{
+		BillWith("P005");
+		ExpectAmount();
+		CloseWith(f =>
+		{
+			App.Set(f, "txtDiscountAmount", "");
+			App.Set(f, "txtBaksheeshAmount", global.DecimalSeparator);
+			Assert.Equal("20.00", App.Get<TextBox>(f, "txtRemainder").Text);
+			Pay(f, 0, "cmbCashBoxList");
+			App.Click(f, "btnCloseAccount");
+		});
+		Assert.Equal("Evet|0.00|0.00|20.00", App.Scalar("select IsTransClosed||'|'||DiscountAmount||'|'||BaksheeshAmount||'|'||NetAmount from RestTransMaster where ID=" + Bill));
+	}
+
+	[Fact]
 	public void ASlipPaymentWritesTheBankRowsAtTheProvisionsDate()
 	{
 		BillWith("P004");
@@ -173,6 +189,19 @@ public class CloseTests
 			CloseWith(f => { Pay(f, 0, "cmbCashBoxList"); App.Click(f, "btnCloseAccount"); });
 		}
 		finally { global.IsPresentPaymentTrans = "Hayır"; }
+		Assert.Equal("B 45.00 Evrak, A 45.00 Nakit", App.Scalar("select list(TransType||' '||Total||' '||PresentTrans, ', ') from (select * from PresentTrans where Code='C002' and DocNo=" + Receipt + " order by TransType desc)"));
+
+		BillWith("P001");
+		global.IsPresentPaymentTrans = "Evet";
+		try
+		{
+			ExpectAmount();
+			App.ExpectMessage();
+			App.Expect<frmCustomerList>(f => { App.Get<DataGrid>(f, "grdCustomerList").CurrentRowIndex = 0; App.Click(f, "button2"); });
+			CloseWith(f => { Pay(f, 0, "cmbCashBoxList"); App.Click(f, "btnCloseAccount"); });
+		}
+		finally { global.IsPresentPaymentTrans = "Hayır"; }
+		Assert.Equal("Nakit 45.00", App.Scalar("select list(PaymentKind||' '||PaymentAmount, ', ') from RestPaymentTrans where ReceiptNo=" + Receipt));
 		Assert.Equal("B 45.00 Evrak, A 45.00 Nakit", App.Scalar("select list(TransType||' '||Total||' '||PresentTrans, ', ') from (select * from PresentTrans where Code='C002' and DocNo=" + Receipt + " order by TransType desc)"));
 	}
 
@@ -231,6 +260,20 @@ public class CloseTests
 		}
 		finally { global.DepotCode = Depot; }
 		Assert.StartsWith("Hesap Kapatılamadı : ", App.LastMessage());
+
+		global.IsPresentPaymentTrans = "Evet";
+		global.CurrentUser = new string('G', 30);
+		try
+		{
+			ExpectAmount();
+			App.ExpectMessage();
+			App.Expect<frmCustomerList>(f => { App.Get<DataGrid>(f, "grdCustomerList").CurrentRowIndex = 0; App.Click(f, "button2"); });
+			App.ExpectMessage();
+			CloseWith(f => { Pay(f, 2); App.Click(f, "btnCloseAccount"); });
+		}
+		finally { global.IsPresentPaymentTrans = "Hayır"; global.CurrentUser = "GARSON1"; }
+		Assert.StartsWith("Hesap Kapatılamadı : ", App.LastMessage());
+		Assert.Equal(0L, Count("PresentTrans"));
 		Assert.Equal("Hayır", App.Scalar("select IsTransClosed from RestTransMaster where ID=" + Bill));
 		Assert.Equal(0L, App.Scalar("select count(*) from RestPaymentTrans where ReceiptNo=" + Receipt));
 		Assert.Equal(0L, Count("CashTrans"));

@@ -75,6 +75,10 @@ public class StartTests
 		Assert.Equal("Kullanıcı Kodu veya Şifre Hatalı.", App.LastMessage());
 		Assert.Equal("GARSON2", global.CurrentUser);
 		Assert.Contains("UserName=GARSON2", File.ReadAllLines(global.SettingsFile));
+		Assert.DoesNotContain("Pass=1234", File.ReadAllLines(global.SettingsFile));
+		global.Pass = null;
+		App.Run(() => { using (frmGeneralSettings Settings = new frmGeneralSettings()) Settings.LoadGeneralSettings(); });
+		Assert.Equal("1234", global.Pass);
 		App.Expect<frmUserLogin>(f => { App.Set(f, "txtUserCode", "GARSON1"); App.Set(f, "txtPassword", "1234"); App.Click(f, "button1"); });
 		App.Run(() => new frmUserLogin().ShowDialog());
 		App.Done();
@@ -88,10 +92,15 @@ public class StartTests
 			Assert.Equal(new[] { "001" }, App.Get<ComboBox>(f, "cmbFirmList").Items.Cast<string>());
 			Assert.Equal(new[] { "2026" }, App.Get<ComboBox>(f, "cmbWorkYear").Items.Cast<string>());
 			Assert.Equal(new[] { "D01", "D02" }, App.Get<ComboBox>(f, "cmbDepotCode").Items.Cast<string>());
+			App.Get<ComboBox>(f, "cmbFirmList").Items.Clear();
+			App.Click(f, "button1");
+			Assert.Equal(new[] { "001" }, App.Get<ComboBox>(f, "cmbFirmList").Items.Cast<string>());
 			App.Click(f, "button3");
 		});
+		App.ExpectMessage();
 		App.Run(() => App.Click(App.Main, "button9"));
 		App.Done();
+		Assert.Equal("Server Veritabanına Bağlantı Sağlandı.", App.LastMessage());
 		Assert.Equal("GARSON1", global.CurrentUser);
 	}
 }

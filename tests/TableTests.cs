@@ -42,6 +42,11 @@ public class TableTests
 		Assert.Equal("203", App.LabelText("lblTableNo"));
 		Assert.Equal(0, App.Run(() => App.Main.Controls.GetChildIndex(App.Get<Panel>(App.Main, "pnlTableAccountDetail"))));
 		Assert.True(App.Run(() => App.TableItem("203").Selected));
+		App.Run(() => { App.Click(App.Main, "button3"); App.TableItem("101").Selected = true; });
+		App.Expect<frmInputForm>(f => { f.txtInputValue.Text = "203"; App.Click(f, "button1"); });
+		App.Run(() => App.Get<MenuItem>(App.Main, "menuItem5").PerformClick());
+		App.Done();
+		Assert.Equal(new[] { "203" }, App.Run(() => App.Get<ListView>(App.Main, "lstTableList").SelectedItems.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
 		App.Run(() => App.Click(App.Main, "button3"));
 	}
 
@@ -150,6 +155,16 @@ public class TableTests
 		App.AssertCashDesk("PrintFull-" + ReceiptNo);
 		Assert.Equal(1, App.Scalar("select PrintCounter from RestTransMaster where TableCode='106'"));
 		Assert.NotNull(App.Scalar("select LastPrintTime from RestTransMaster where TableCode='106'"));
+
+		App.Scalar("update RestTransMaster set PrintCounter=0 where TableCode='106'");
+		string Port = global.PortNo;
+		global.PortNo = "9311";
+		App.Expect<Form>(f => { global.PortNo = Port; f.DialogResult = DialogResult.Yes; });
+		App.ExpectMessage();
+		App.Run(() => App.Click(App.Main, "button2"));
+		App.Done();
+		Assert.Equal("Adisyon Fişi Seçtiğiniz Yazıcıya Gönderildi.", App.LastMessage());
+		Assert.Equal(1, App.Scalar("select PrintCounter from RestTransMaster where TableCode='106'"));
 
 		UserAuthor.IsDoPrintReceipt = false;
 		try
