@@ -125,9 +125,9 @@ namespace GallaRex
 
 			aDataSet.Tables.Clear();
 			aDataSet.Tables.Add("PRESENTCARD");
-			FbDataAdapter aAdap = new FbDataAdapter("select code, title from presentcard where Upper(Title) Like @TITLE order by title collate pxw_turk", @global.PremiumConnection);
+			FbDataAdapter aAdap = new FbDataAdapter("select code, title from presentcard where Upper(Title) Like @TITLE order by title collate pxw_turk", global.PremiumConnection);
 			aAdap.SelectCommand.Parameters.AddWithValue("@TITLE", "%" + txtPresentTitle.Text.ToUpper() + "%");
-			aAdap.SelectCommand.Transaction = @global.PremiumTransaction;
+			aAdap.SelectCommand.Transaction = global.PremiumTransaction;
 			aAdap.Fill(aDataSet, "PRESENTCARD");
 			aDataSet.Tables["PRESENTCARD"].Columns["CODE"].ColumnName = "Cari Kodu";
 			aDataSet.Tables["PRESENTCARD"].Columns["TITLE"].ColumnName = "Cari Unvanı";

@@ -65,13 +65,13 @@ namespace GallaRex
             LoadGeneralSettings();
 
             aCommand = new FbCommand();
-            if (@global.CompanyConnection != null)
+            if (global.CompanyConnection != null)
             {
-                if (@global.CompanyConnection.State != System.Data.ConnectionState.Open)
+                if (global.CompanyConnection.State != System.Data.ConnectionState.Open)
                 {
                     try
                     {
-                        @global.CompanyConnection.Close();
+                        global.CompanyConnection.Close();
                     }
                     catch (Exception)
                     {
@@ -79,7 +79,7 @@ namespace GallaRex
 
                     try
                     {
-                        @global.CompanyConnection.Open();
+                        global.CompanyConnection.Open();
                     }
                     catch
                     {                        
@@ -87,15 +87,15 @@ namespace GallaRex
                     }
                 }
 
-                aCommand.Connection = @global.CompanyConnection;
+                aCommand.Connection = global.CompanyConnection;
 
-                if (@global.CompanyConnection.State == System.Data.ConnectionState.Open)
+                if (global.CompanyConnection.State == System.Data.ConnectionState.Open)
                 {
                     FillFirmValues();
 
-                    cmbFirmList.Text = @global.WorkFirm;
+                    cmbFirmList.Text = global.WorkFirm;
                     FillWorksYear();
-                    cmbWorkYear.Text = @global.WorkYear;
+                    cmbWorkYear.Text = global.WorkYear;
                     FillDepotList();
                 }
             }
@@ -103,33 +103,33 @@ namespace GallaRex
 
         public void LoadGeneralSettings()
         {
-            if (File.Exists(@global.SettingsFile) == true)
+            if (File.Exists(global.SettingsFile) == true)
             {
-                StreamReader oreader = File.OpenText(@global.SettingsFile);
+                StreamReader oreader = File.OpenText(global.SettingsFile);
                 txtServerIP.Text = SectionParseValue(oreader.ReadLine());
                 txtPremiumPath.Text = SectionParseValue(oreader.ReadLine());
                 
-                @global.ServerIP = txtServerIP.Text;
-                @global.PremiumPath = txtPremiumPath.Text;
+                global.ServerIP = txtServerIP.Text;
+                global.PremiumPath = txtPremiumPath.Text;
 
-                @global.WorkFirm = SectionParseValue(oreader.ReadLine());
-                @global.WorkYear = SectionParseValue(oreader.ReadLine());
-                @global.PortNo = SectionParseValue(oreader.ReadLine());
-                @global.CurrentUser = SectionParseValue(oreader.ReadLine());
-                @global.Pass = SectionParseValue(oreader.ReadLine());
+                global.WorkFirm = SectionParseValue(oreader.ReadLine());
+                global.WorkYear = SectionParseValue(oreader.ReadLine());
+                global.PortNo = SectionParseValue(oreader.ReadLine());
+                global.CurrentUser = SectionParseValue(oreader.ReadLine());
+                global.Pass = SectionParseValue(oreader.ReadLine());
                 // The password is kept protected for this user; a file that holds it plain is read as it is.
-                try { @global.Pass = System.Text.Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(@global.Pass), null, DataProtectionScope.CurrentUser)); }
+                try { global.Pass = System.Text.Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(global.Pass), null, DataProtectionScope.CurrentUser)); }
                 catch { }
 
                 string zIsAutoLogin= SectionParseValue(oreader.ReadLine());
 
                 if (string.IsNullOrEmpty(zIsAutoLogin) == false)
                 {
-                    @global.IsAutoLogin = Convert.ToBoolean(zIsAutoLogin);
+                    global.IsAutoLogin = Convert.ToBoolean(zIsAutoLogin);
                 }
 
-                @global.DepotCode = SectionParseValue(oreader.ReadLine());
-                @global.CashMachineIP = SectionParseValue(oreader.ReadLine());
+                global.DepotCode = SectionParseValue(oreader.ReadLine());
+                global.CashMachineIP = SectionParseValue(oreader.ReadLine());
 
                 string zProductListKind = SectionParseValue(oreader.ReadLine());
 
@@ -137,11 +137,11 @@ namespace GallaRex
                 {
                     try
                     {
-                        @global.ProductListKind = Convert.ToByte(zProductListKind);
+                        global.ProductListKind = Convert.ToByte(zProductListKind);
                     }
                     catch
                     {
-                        @global.ProductListKind = 0;
+                        global.ProductListKind = 0;
                     }
                 }                
 
@@ -151,25 +151,25 @@ namespace GallaRex
                 {
                     try
                     {
-                        @global.PrintKind = Convert.ToByte(zPrintKind);
+                        global.PrintKind = Convert.ToByte(zPrintKind);
                     }
                     catch
                     {
-                        @global.PrintKind = 0;
+                        global.PrintKind = 0;
                     }
                 }
                 
-                cmbProductListKind.SelectedIndex = @global.ProductListKind;
-                cmbPrintKind.SelectedIndex = @global.PrintKind;
+                cmbProductListKind.SelectedIndex = global.ProductListKind;
+                cmbPrintKind.SelectedIndex = global.PrintKind;
 
-                cmbFirmList.Text = @global.WorkFirm;
-                cmbWorkYear.Text = @global.WorkYear;
-                txtPortNo.Text = @global.PortNo;
-                txtCashMachineIP.Text = @global.CashMachineIP;
+                cmbFirmList.Text = global.WorkFirm;
+                cmbWorkYear.Text = global.WorkYear;
+                txtPortNo.Text = global.PortNo;
+                txtCashMachineIP.Text = global.CashMachineIP;
 
                 oreader.Close();
                 
-                chkIsRemember.Checked = @global.IsAutoLogin;
+                chkIsRemember.Checked = global.IsAutoLogin;
             }
         }
 
@@ -177,7 +177,7 @@ namespace GallaRex
         {
             int EqualPosition;
 
-            if (@global.IsEmptyStrValue(Value) == true)
+            if (global.IsEmptyStrValue(Value) == true)
             {
                 return string.Empty;
             }
@@ -207,47 +207,47 @@ namespace GallaRex
 
         private void SetGlobalVariables()
         {
-            @global.ServerIP = txtServerIP.Text;
-            @global.CashMachineIP = txtCashMachineIP.Text;
+            global.ServerIP = txtServerIP.Text;
+            global.CashMachineIP = txtCashMachineIP.Text;
 
-            @global.PremiumPath = txtPremiumPath.Text;
+            global.PremiumPath = txtPremiumPath.Text;
 
-            @global.WorkFirm = cmbFirmList.Text;
-            @global.WorkYear = cmbWorkYear.Text;            
-            @global.PortNo = txtPortNo.Text;
-            @global.IsAutoLogin = chkIsRemember.Checked;
-            @global.DepotCode = cmbDepotCode.Text;
-            @global.ProductListKind = Convert.ToByte(Math.Max(0, cmbProductListKind.SelectedIndex));
-            @global.PrintKind = Convert.ToByte(Math.Max(0, cmbPrintKind.SelectedIndex));
+            global.WorkFirm = cmbFirmList.Text;
+            global.WorkYear = cmbWorkYear.Text;            
+            global.PortNo = txtPortNo.Text;
+            global.IsAutoLogin = chkIsRemember.Checked;
+            global.DepotCode = cmbDepotCode.Text;
+            global.ProductListKind = Convert.ToByte(Math.Max(0, cmbProductListKind.SelectedIndex));
+            global.PrintKind = Convert.ToByte(Math.Max(0, cmbPrintKind.SelectedIndex));
 
-            if (@global.ProductListKind < 0)
-                @global.ProductListKind = 0;
+            if (global.ProductListKind < 0)
+                global.ProductListKind = 0;
         }
 
         public void SaveGeneralSettings(bool IsShowMessage)
         {
-            StreamWriter osw = new StreamWriter(@global.SettingsFile);
+            StreamWriter osw = new StreamWriter(global.SettingsFile);
 
-            osw.WriteLine("ServerIP=" + @global.ServerIP);
-            osw.WriteLine("PremiumPath=" + @global.PremiumPath);
+            osw.WriteLine("ServerIP=" + global.ServerIP);
+            osw.WriteLine("PremiumPath=" + global.PremiumPath);
 
-            osw.WriteLine("DefaultFirm=" + @global.WorkFirm);
-            osw.WriteLine("DefaultWorksYear=" + @global.WorkYear);
-            osw.WriteLine("TCPPort=" + @global.PortNo);
-            osw.WriteLine("UserName=" + @global.CurrentUser);
-            osw.WriteLine("Pass=" + Convert.ToBase64String(ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(@global.Pass ?? string.Empty), null, DataProtectionScope.CurrentUser)));
-            osw.WriteLine("IsAutoLogin=" + Convert.ToString(@global.IsAutoLogin));
-            osw.WriteLine("DepotCode=" + @global.DepotCode);
-            osw.WriteLine("CashMachineIP=" + @global.CashMachineIP);
-            osw.WriteLine("ProductListKind=" + @global.ProductListKind.ToString());
-            osw.WriteLine("PrintKind=" + @global.PrintKind.ToString());            
+            osw.WriteLine("DefaultFirm=" + global.WorkFirm);
+            osw.WriteLine("DefaultWorksYear=" + global.WorkYear);
+            osw.WriteLine("TCPPort=" + global.PortNo);
+            osw.WriteLine("UserName=" + global.CurrentUser);
+            osw.WriteLine("Pass=" + Convert.ToBase64String(ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(global.Pass ?? string.Empty), null, DataProtectionScope.CurrentUser)));
+            osw.WriteLine("IsAutoLogin=" + Convert.ToString(global.IsAutoLogin));
+            osw.WriteLine("DepotCode=" + global.DepotCode);
+            osw.WriteLine("CashMachineIP=" + global.CashMachineIP);
+            osw.WriteLine("ProductListKind=" + global.ProductListKind.ToString());
+            osw.WriteLine("PrintKind=" + global.PrintKind.ToString());            
 
             osw.Close();
 
             if (IsShowConnectMessage)
             {
-                @global.WorkFirm = cmbFirmList.Text;
-                @global.WorkYear = cmbWorkYear.Text;            
+                global.WorkFirm = cmbFirmList.Text;
+                global.WorkYear = cmbWorkYear.Text;            
             }
 
             if (IsShowMessage)
@@ -277,21 +277,21 @@ namespace GallaRex
             {
                 string sDBFile = txtServerIP.Text + ":" + txtPremiumPath.Text + "\\" + "COMPANY" + ".FDB";
                 
-                string sConnStr = "User=" + @global.DBUser + ";Password=" + @global.DBPassword + ";Database=" + sDBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+                string sConnStr = "User=" + global.DBUser + ";Password=" + global.DBPassword + ";Database=" + sDBFile + ";Port=3050;Dialect=3;Charset=WIN1254;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 
-                if (@global.CompanyConnection == null)
-                    @global.CompanyConnection = new FirebirdSql.Data.FirebirdClient.FbConnection(sConnStr);
+                if (global.CompanyConnection == null)
+                    global.CompanyConnection = new FirebirdSql.Data.FirebirdClient.FbConnection(sConnStr);
 
-                if (@global.CompanyConnection.State.ToString() != "Closed")
+                if (global.CompanyConnection.State.ToString() != "Closed")
                 {
-                    @global.CompanyConnection.Close();
+                    global.CompanyConnection.Close();
                 }
-                @global.CompanyConnection.ConnectionString = sConnStr;
+                global.CompanyConnection.ConnectionString = sConnStr;
 
                 try
                 {
                     //Firebird veritabanına bağlanılmasını sağlar.
-                    @global.CompanyConnection.Open();
+                    global.CompanyConnection.Open();
                     if (IsShowConnectMessage)
                     {
                         MessageBox.Show("Server Veritabanına Bağlantı Sağlandı.");                        
@@ -311,22 +311,22 @@ namespace GallaRex
 
         private void FillFirmValues()
         {
-            if (@global.CompanyConnection.State.ToString() == "Open")
+            if (global.CompanyConnection.State.ToString() == "Open")
             {
                 if (aCommand != null)
                 {
                     try
                     {
-                        aCommand.Connection = @global.CompanyConnection;
-                        if (@global.CompanyTransaction == null || @global.CompanyTransaction.Connection != @global.CompanyConnection)
+                        aCommand.Connection = global.CompanyConnection;
+                        if (global.CompanyTransaction == null || global.CompanyTransaction.Connection != global.CompanyConnection)
                         {
-                            @global.CompanyTransaction = @global.CompanyConnection.BeginTransaction();
+                            global.CompanyTransaction = global.CompanyConnection.BeginTransaction();
                         }
 
-                        aCommand.Transaction = @global.CompanyTransaction;
+                        aCommand.Transaction = global.CompanyTransaction;
                         aCommand.CommandText = "SELECT COMPANY FROM AUTHORCOMPANY WHERE CODE=@CODE";
 
-                        aCommand.Parameters.AddWithValue("@CODE", @global.CurrentUser);
+                        aCommand.Parameters.AddWithValue("@CODE", global.CurrentUser);
                         aReader = aCommand.ExecuteReader();
 
                         if (aReader != null)
@@ -352,7 +352,7 @@ namespace GallaRex
 
         private void cmbFirmList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (@global.CompanyConnection.State.ToString() != "Closed")
+            if (global.CompanyConnection.State.ToString() != "Closed")
             {
                 FillWorksYear();
             }
@@ -382,11 +382,11 @@ namespace GallaRex
 
         private void FillDepotList()
         {
-            if (@global.PremiumConnection.State == System.Data.ConnectionState.Open)
+            if (global.PremiumConnection.State == System.Data.ConnectionState.Open)
             {
                 FbCommand tmpCommand = new FbCommand();
-                tmpCommand.Connection = @global.PremiumConnection;
-                tmpCommand.Transaction = @global.PremiumTransaction;
+                tmpCommand.Connection = global.PremiumConnection;
+                tmpCommand.Transaction = global.PremiumTransaction;
 
                 cmbDepotCode.Items.Clear();
                 tmpCommand.CommandText = "Select Code from DepotCard";
@@ -404,9 +404,9 @@ namespace GallaRex
                 tmpCommand.Dispose();
             }
 
-            if (cmbDepotCode.Items.IndexOf(@global.DepotCode) > -1)
+            if (cmbDepotCode.Items.IndexOf(global.DepotCode) > -1)
             {
-                cmbDepotCode.SelectedIndex= cmbDepotCode.Items.IndexOf(@global.DepotCode);
+                cmbDepotCode.SelectedIndex= cmbDepotCode.Items.IndexOf(global.DepotCode);
             }
         }
 
@@ -428,7 +428,7 @@ namespace GallaRex
         public string GetFirmDatabaseFile()
         {
             string zSlash = "\\";
-            return @global.ServerIP + ":" + @global.PremiumPath + zSlash + @global.WorkFirm + zSlash + @global.WorkYear + zSlash + "ISYS" + ".FDB";
+            return global.ServerIP + ":" + global.PremiumPath + zSlash + global.WorkFirm + zSlash + global.WorkYear + zSlash + "ISYS" + ".FDB";
         }
 
         public string FileToStringConvert(string FileName)

@@ -160,14 +160,14 @@ namespace GallaRex
 			if (aDataSet.Tables != null)
 				aDataSet.Tables.Clear();
 
-			FbDataAdapter aAdap = new FbDataAdapter(GetSelectString(true), @global.PremiumConnection);
+			FbDataAdapter aAdap = new FbDataAdapter(GetSelectString(true), global.PremiumConnection);
 			aDataSet.Tables.Add("RESTTABLEDHOTE");
 			// The adapter is built with the first-load query and the command text is then
 			// replaced, so the IsFormShowing argument decides which filter actually runs.
 			aAdap.SelectCommand.CommandText = GetSelectString(IsFormShowing);
 			if (txtTableDhoteName.Text != string.Empty)
 				aAdap.SelectCommand.Parameters.AddWithValue("@TABLEDHOTENAME", "%" + txtTableDhoteName.Text.ToUpper() + "%");
-			aAdap.SelectCommand.Transaction = @global.PremiumTransaction;
+			aAdap.SelectCommand.Transaction = global.PremiumTransaction;
 			aAdap.Fill(aDataSet, "RESTTABLEDHOTE");
 			aBind.DataSource = null;
 			aBind.DataSource = aDataSet;
