@@ -535,7 +535,7 @@ namespace GallaRex
                 BankCommand.Parameters.AddWithValue("@TransMoneyType", 0);
                 BankCommand.Parameters.AddWithValue("@TransType", TransType);
                 BankCommand.Parameters.AddWithValue("@TransDate", Convert.ToDateTime(TransDate).ToShortDateString());
-                BankCommand.Parameters.AddWithValue("@FixDate", Convert.ToDateTime(FixDate).ToShortDateString());
+                BankCommand.Parameters.AddWithValue("@FixDate", FixDate.ToShortDateString());
                 BankCommand.Parameters.AddWithValue("@TransKind", TransKind);
                 BankCommand.Parameters.AddWithValue("@Description", Description);
                 BankCommand.Parameters.AddWithValue("@WriteUser", global.CurrentUser);
@@ -579,7 +579,7 @@ namespace GallaRex
                 FbCommand StockCommand = new FbCommand();
                 frmMainForm.CheckCommandConnectionTransaction(StockCommand);
                 StockCommand.CommandText = "Insert into StockTrans(Code, StockName, AppCode, DocNo, PresentCode, PresentTitle, TransDate, Piece, Price, Total,GeneralTotal, TransmoneyType, TransType, Description, Depot, WriteUser) values (@Code, @StockName, @AppCode, @DocNo, @PresentCode, @PresentTitle, @TransDate, @Piece, @Price, @Total,@GeneralTotal,@TransmoneyType, @TransType, @Description, @Depot, @WriteUser)";
-                Int16 TableRowCount = Convert.ToInt16(frmMainForm.aDataSet.Tables[0].Rows.Count.ToString());
+                Int32 TableRowCount = frmMainForm.aDataSet.Tables[0].Rows.Count;
                 for (int i = 0; i < TableRowCount; i++)
                 {
                     if (frmMainForm.aDataSet.Tables[0].Rows[i]["İptal"].ToString() == "Hayır")

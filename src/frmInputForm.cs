@@ -14,7 +14,7 @@ namespace GallaRex
 {
   public class frmInputForm : Form
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
 
     public string FormTitle;
     public string Description;
@@ -43,10 +43,10 @@ namespace GallaRex
       this.panel1.SuspendLayout();
       this.SuspendLayout();
       this.panel1.BackColor = SystemColors.InactiveCaption;
-      this.panel1.Controls.Add((Control) this.button2);
-      this.panel1.Controls.Add((Control) this.button1);
-      this.panel1.Controls.Add((Control) this.txtInputValue);
-      this.panel1.Controls.Add((Control) this.lblDescription);
+      this.panel1.Controls.Add(this.button2);
+      this.panel1.Controls.Add(this.button1);
+      this.panel1.Controls.Add(this.txtInputValue);
+      this.panel1.Controls.Add(this.lblDescription);
       this.panel1.Dock = DockStyle.Fill;
       this.panel1.Location = new Point(0, 0);
       this.panel1.Name = "panel1";
@@ -76,7 +76,7 @@ namespace GallaRex
       this.AutoScaleMode = AutoScaleMode.Dpi;
       this.AutoScroll = true;
       this.ClientSize = new Size(240, 75);
-      this.Controls.Add((Control) this.panel1);
+      this.Controls.Add(this.panel1);
       this.FormBorderStyle = FormBorderStyle.None;
       this.KeyPreview = true;
       this.Name = "frmInputForm";
@@ -98,7 +98,7 @@ namespace GallaRex
       this.lblDescription.Text = this.Description;
       // Only the vertical position is set. For a 320-pixel screen and a 75-pixel form, (320 - 75)
       // / 2 = 122.5, which Math.Round takes to the even value 122.
-      this.Top = Convert.ToInt16(Math.Round(Convert.ToDouble((double) (Screen.PrimaryScreen.Bounds.Height - this.Size.Height) / 2)));
+      this.Top = Convert.ToInt16(Math.Round((double) (Screen.PrimaryScreen.Bounds.Height - this.Size.Height) / 2));
       // A preset value is selected, so the first keystroke replaces it.
       if (string.IsNullOrEmpty(this.txtInputValue.Text))
         return;
@@ -118,7 +118,7 @@ namespace GallaRex
 
     private void txtInputValue_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if (!this.IsNumeric || char.IsNumber(e.KeyChar) || !(e.KeyChar.ToString() != GallaRex.global.DecimalSeparator) || e.KeyChar == (char) 8)
+      if (!this.IsNumeric || char.IsNumber(e.KeyChar) || !(e.KeyChar.ToString() != global.DecimalSeparator) || e.KeyChar == (char) 8)
         return;
       e.Handled = true;
     }

@@ -691,7 +691,7 @@ namespace GallaRex
 
 		private double CalcAmount()
 		{
-			int rc = Convert.ToInt32(aDataSet.Tables["resttransdetail"].Rows.Count.ToString());
+			int rc = aDataSet.Tables["resttransdetail"].Rows.Count;
 			double amount = 0;
 			for (int i=0;i<rc;i++)
 			{

@@ -15,7 +15,7 @@ namespace GallaRex
 {
   public class frmOpenTableStartup : Form
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     public bool IsTransOK = false;
     private Label label1;
     public TextBox txtPersonCount;
@@ -127,18 +127,18 @@ namespace GallaRex
       this.chkIsGuest.TabIndex = 15;
       this.chkIsGuest.Text = "Misafir";
       this.chkIsGuest.CheckStateChanged += new System.EventHandler(this.chkIsGuest_CheckStateChanged);
-      this.pnlGuestFrom.Controls.Add((Control) this.cmbEmployee);
-      this.pnlGuestFrom.Controls.Add((Control) this.label5);
-      this.pnlGuestFrom.Controls.Add((Control) this.cmbGuestFromOuther);
-      this.pnlGuestFrom.Controls.Add((Control) this.label4);
+      this.pnlGuestFrom.Controls.Add(this.cmbEmployee);
+      this.pnlGuestFrom.Controls.Add(this.label5);
+      this.pnlGuestFrom.Controls.Add(this.cmbGuestFromOuther);
+      this.pnlGuestFrom.Controls.Add(this.label4);
       this.pnlGuestFrom.Location = new Point(12, 141);
       this.pnlGuestFrom.Name = "pnlGuestFrom";
       this.pnlGuestFrom.Size = new Size(211, 57);
       this.pnlGuestFrom.Visible = false;
       this.cmbEmployee.Enabled = false;
       this.cmbEmployee.Font = new Font("Tahoma", 8f, FontStyle.Regular);
-      this.cmbEmployee.Items.Add((object) "Firma");
-      this.cmbEmployee.Items.Add((object) "Personel");
+      this.cmbEmployee.Items.Add("Firma");
+      this.cmbEmployee.Items.Add("Personel");
       this.cmbEmployee.Location = new Point(90, 31);
       this.cmbEmployee.Name = "cmbEmployee";
       this.cmbEmployee.Size = new Size(114, 20);
@@ -150,8 +150,8 @@ namespace GallaRex
       this.label5.Text = "Personel";
       this.label5.TextAlign = ContentAlignment.TopRight;
       this.cmbGuestFromOuther.Font = new Font("Tahoma", 8f, FontStyle.Regular);
-      this.cmbGuestFromOuther.Items.Add((object) "Firma");
-      this.cmbGuestFromOuther.Items.Add((object) "Personel");
+      this.cmbGuestFromOuther.Items.Add("Firma");
+      this.cmbGuestFromOuther.Items.Add("Personel");
       this.cmbGuestFromOuther.Location = new Point(90, 6);
       this.cmbGuestFromOuther.Name = "cmbGuestFromOuther";
       this.cmbGuestFromOuther.Size = new Size(114, 20);
@@ -167,18 +167,18 @@ namespace GallaRex
       this.AutoScaleMode = AutoScaleMode.Dpi;
       this.AutoScroll = true;
       this.ClientSize = new Size(240, 268);
-      this.Controls.Add((Control) this.pnlGuestFrom);
-      this.Controls.Add((Control) this.chkIsGuest);
-      this.Controls.Add((Control) this.chkIsVip);
-      this.Controls.Add((Control) this.button3);
-      this.Controls.Add((Control) this.button2);
-      this.Controls.Add((Control) this.button1);
-      this.Controls.Add((Control) this.txtPresentTitle);
-      this.Controls.Add((Control) this.txtPresentCode);
-      this.Controls.Add((Control) this.txtPersonCount);
-      this.Controls.Add((Control) this.label3);
-      this.Controls.Add((Control) this.label2);
-      this.Controls.Add((Control) this.label1);
+      this.Controls.Add(this.pnlGuestFrom);
+      this.Controls.Add(this.chkIsGuest);
+      this.Controls.Add(this.chkIsVip);
+      this.Controls.Add(this.button3);
+      this.Controls.Add(this.button2);
+      this.Controls.Add(this.button1);
+      this.Controls.Add(this.txtPresentTitle);
+      this.Controls.Add(this.txtPresentCode);
+      this.Controls.Add(this.txtPersonCount);
+      this.Controls.Add(this.label3);
+      this.Controls.Add(this.label2);
+      this.Controls.Add(this.label1);
       this.FormBorderStyle = FormBorderStyle.None;
       this.KeyPreview = true;
       this.Name = "frmOpenTableStartup";
@@ -218,7 +218,7 @@ namespace GallaRex
       if (fbDataReader != null)
       {
         while (fbDataReader.Read())
-          this.cmbEmployee.Items.Add((object) ((object) fbDataReader["code"]).ToString());
+          this.cmbEmployee.Items.Add(fbDataReader["code"].ToString());
       }
       fbDataReader.Dispose();
       fbCommand.Dispose();
@@ -256,7 +256,7 @@ namespace GallaRex
     private void cmbGuestFromOuther_SelectedIndexChanged(object sender, EventArgs e)
     {
       // Index 1 is the "Personel" entry, the only choice that allows an employee to be picked.
-      this.cmbEmployee.Enabled = Convert.ToBoolean(this.cmbGuestFromOuther.SelectedIndex == 1);
+      this.cmbEmployee.Enabled = this.cmbGuestFromOuther.SelectedIndex == 1;
     }
 
     private void button2_Click(object sender, EventArgs e)

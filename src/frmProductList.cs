@@ -106,9 +106,9 @@ namespace GallaRex
         {
             fbCommand.Parameters.Clear();
             if (this.txtProductName.Text != string.Empty)
-                fbCommand.Parameters.AddWithValue("@productname", (object)("%" + this.txtProductName.Text.ToUpper() + "%"));
+                fbCommand.Parameters.AddWithValue("@productname", "%" + this.txtProductName.Text.ToUpper() + "%");
             if (this.cmbProductGroup.SelectedIndex > -1 && !global.IsEmptyStrValue(this.cmbProductGroup.Items[this.cmbProductGroup.SelectedIndex].ToString()))
-                fbCommand.Parameters.AddWithValue("@stockgroup", (object)this.GetGroupCode(this.cmbProductGroup.Text));
+                fbCommand.Parameters.AddWithValue("@stockgroup", this.GetGroupCode(this.cmbProductGroup.Text));
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace GallaRex
                 FbCommand fbCommand = new FbCommand();
                 frmMainForm.CheckCommandConnectionTransaction(fbCommand);
                 fbCommand.CommandText = "select groupcode from restproductgroup where groupname=@groupname";
-                fbCommand.Parameters.AddWithValue("@groupname", (object)GroupName);
+                fbCommand.Parameters.AddWithValue("@groupname", GroupName);
                 FbDataReader fbDataReader = fbCommand.ExecuteReader();
                 if (fbDataReader != null)
                 {
@@ -159,10 +159,10 @@ namespace GallaRex
                 fbDataAdapter.Fill(this.aDataSet, "RESTPRODUCTS");
                 // Clearing the source first makes the binding attach again to the newly created
                 // table.
-                this.aBind.DataSource = (object)null;
-                this.aBind.DataSource = (object)this.aDataSet;
+                this.aBind.DataSource = null;
+                this.aBind.DataSource = this.aDataSet;
                 this.aBind.DataMember = "RESTPRODUCTS";
-                this.grdProductList.DataSource = (object)this.aDataSet.Tables["RESTPRODUCTS"];
+                this.grdProductList.DataSource = this.aDataSet.Tables["RESTPRODUCTS"];
                 this.SetGridColumns();
                 fbDataAdapter.Dispose();
             }
@@ -185,7 +185,7 @@ namespace GallaRex
                 {
                     Text = fbDataReader["ProductName"].ToString(),
                     ImageIndex = 0,
-                    Tag = (object)fbDataReader["ProductCode"].ToString()
+                    Tag = fbDataReader["ProductCode"].ToString()
                 };
                 this.lstProductList.Items.Add(listViewItem);
             }
@@ -212,17 +212,17 @@ namespace GallaRex
             this.grdProductList.TableStyles.Clear();
             DataGridTableStyle dataGridTableStyle = new DataGridTableStyle();
             dataGridTableStyle.MappingName = "RESTPRODUCTS";
-            DataGridColumnStyle gridColumnStyle1 = (DataGridColumnStyle)new DataGridTextBoxColumn();
+            DataGridColumnStyle gridColumnStyle1 = new DataGridTextBoxColumn();
             gridColumnStyle1.MappingName = "Ürün Adı";
             gridColumnStyle1.HeaderText = "Ürün Adı";
             gridColumnStyle1.Width = 100;
             dataGridTableStyle.GridColumnStyles.Add(gridColumnStyle1);
-            DataGridColumnStyle gridColumnStyle2 = (DataGridColumnStyle)new DataGridTextBoxColumn();
+            DataGridColumnStyle gridColumnStyle2 = new DataGridTextBoxColumn();
             gridColumnStyle2.MappingName = "Satış Fiyatı 1";
             gridColumnStyle2.HeaderText = "Satış Fiyatı 1";
             gridColumnStyle2.Width = 50;
             dataGridTableStyle.GridColumnStyles.Add(gridColumnStyle2);
-            DataGridColumnStyle gridColumnStyle3 = (DataGridColumnStyle)new DataGridTextBoxColumn();
+            DataGridColumnStyle gridColumnStyle3 = new DataGridTextBoxColumn();
             gridColumnStyle3.MappingName = "Ürün Kodu";
             gridColumnStyle3.HeaderText = "Ürün Kodu";
             gridColumnStyle3.Width = 50;
@@ -248,7 +248,7 @@ namespace GallaRex
             for (int index = 0; index < this.lstSelectedProducts.Items.Count; ++index)
             {
                 if (this.lstSelectedProducts.Items[index].Checked)
-                    this.aProductList.Items.Add((object)this.lstSelectedProducts.Items[index].Tag.ToString());
+                    this.aProductList.Items.Add(this.lstSelectedProducts.Items[index].Tag.ToString());
             }
             // With nothing checked, the form stays open.
             if (this.aProductList.Items.Count <= 0)
@@ -284,7 +284,7 @@ namespace GallaRex
             // A cancelled dialog leaves SelectedProductCode and both lists unchanged.
             if (!selectManagement.IsTransOK)
                 return;
-            string productName = (string)null;
+            string productName = null;
             string returnPiece = selectManagement.ReturnPiece.ToString();
             string returnDetailPiece = selectManagement.ReturnDetailPiece;
             string description1 = selectManagement.Description1;
@@ -302,7 +302,7 @@ namespace GallaRex
                             // Example: code P01, piece 2, detail "1", description1 "az",
                             // description2 empty gives "P01^2^1^az^".
                             this.SelectedProductCode = this.aDataSet.Tables["RESTPRODUCTS"].DefaultView[this.grdProductList.CurrentRowIndex]["Ürün Kodu"].ToString() + "^" + returnPiece + "^" + returnDetailPiece + "^" + description1 + "^" + description2;
-                            this.aProductList.Items.Add((object)this.SelectedProductCode);
+                            this.aProductList.Items.Add(this.SelectedProductCode);
                             break;
                         }
                         this.SelectedProductCode = string.Empty;
@@ -315,7 +315,7 @@ namespace GallaRex
                     {
                         productName = this.lstProductList.Items[this.lstProductList.SelectedIndices[0]].Text;
                         this.SelectedProductCode = this.lstProductList.Items[this.lstProductList.SelectedIndices[0]].Tag.ToString() + "^" + returnPiece + "^" + returnDetailPiece + "^" + description1 + "^" + description2;
-                        this.aProductList.Items.Add((object)this.SelectedProductCode);
+                        this.aProductList.Items.Add(this.SelectedProductCode);
                         break;
                     }
                     break;
@@ -326,7 +326,7 @@ namespace GallaRex
                 return;
             ListViewItem listViewItem = new ListViewItem();
             listViewItem.Text = productName;
-            listViewItem.Tag = (object)this.SelectedProductCode;
+            listViewItem.Tag = this.SelectedProductCode;
             listViewItem.Checked = true;
             this.lstSelectedProducts.Items.Add(listViewItem);
         }
@@ -345,13 +345,13 @@ namespace GallaRex
             this.cmbProductGroup.Items.Clear();
             // The leading single-space item sits ahead of the group names, and the group filter
             // ignores it.
-            this.cmbProductGroup.Items.Add((object)" ");
+            this.cmbProductGroup.Items.Add(" ");
             fbCommand.CommandText = "select groupname from restproductgroup order by groupname collate pxw_turk";
             FbDataReader fbDataReader = fbCommand.ExecuteReader();
             if (fbDataReader != null)
             {
                 while (fbDataReader.Read())
-                    this.cmbProductGroup.Items.Add((object)fbDataReader["groupname"].ToString());
+                    this.cmbProductGroup.Items.Add(fbDataReader["groupname"].ToString());
                 fbDataReader.Dispose();
             }
             fbCommand.Dispose();
@@ -458,16 +458,16 @@ namespace GallaRex
             this.imageList1.Images.Clear();
             this.imageList1.Images.Add((Image)componentResourceManager.GetObject("resource"));
             this.imageList1.Images.Add((Image)componentResourceManager.GetObject("resource1"));
-            this.tabControl1.Controls.Add((Control)this.tabPage1);
-            this.tabControl1.Controls.Add((Control)this.tabPage2);
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
             this.tabControl1.Dock = DockStyle.None;
             this.tabControl1.Location = new Point(5, 54);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new Size(229, 188);
             this.tabControl1.TabIndex = 16;
-            this.tabPage1.Controls.Add((Control)this.lstProductList);
-            this.tabPage1.Controls.Add((Control)this.grdProductList);
+            this.tabPage1.Controls.Add(this.lstProductList);
+            this.tabPage1.Controls.Add(this.grdProductList);
             this.tabPage1.Location = new Point(0, 0);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Size = new Size(229, 165);
@@ -489,7 +489,7 @@ namespace GallaRex
             this.grdProductList.Size = new Size(229, 165);
             this.grdProductList.TabIndex = 14;
             this.grdProductList.Click += new EventHandler(this.grdProductList_Click);
-            this.tabPage2.Controls.Add((Control)this.lstSelectedProducts);
+            this.tabPage2.Controls.Add(this.lstSelectedProducts);
             this.tabPage2.Location = new Point(0, 0);
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.Size = new Size(221, 162);
@@ -506,14 +506,14 @@ namespace GallaRex
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.ClientSize = new Size(240, 268);
-            this.Controls.Add((Control)this.tabControl1);
-            this.Controls.Add((Control)this.cmbProductGroup);
-            this.Controls.Add((Control)this.label3);
-            this.Controls.Add((Control)this.button4);
-            this.Controls.Add((Control)this.button3);
-            this.Controls.Add((Control)this.button2);
-            this.Controls.Add((Control)this.txtProductName);
-            this.Controls.Add((Control)this.label2);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.cmbProductGroup);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.button3);
+            this.Controls.Add(this.button2);
+            this.Controls.Add(this.txtProductName);
+            this.Controls.Add(this.label2);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmProductList";
             this.Text = "Ürün Listesi";

@@ -48,7 +48,7 @@ namespace GallaRex
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.ClientSize = new Size(240, 268);
-            this.Controls.Add((Control)this.pictureBox1);
+            this.Controls.Add(this.pictureBox1);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Location = new Point(0, 0);
             this.Name = "frmSplash";
