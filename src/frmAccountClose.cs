@@ -395,7 +395,7 @@ namespace GallaRex
         #region private void txtDiscountAmount_KeyPress(object sender, KeyPressEventArgs e)
         private void txtDiscountAmount_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!Char.IsNumber(e.KeyChar) && e.KeyChar.ToString() != global.DecimalSeparator && !(e.KeyChar == (char)8))
+            if (!Char.IsNumber(e.KeyChar) && e.KeyChar.ToString() != global.DecimalSeparator && e.KeyChar != (char)8)
             {
                 e.Handled = true;
             }
@@ -405,7 +405,7 @@ namespace GallaRex
         #region private void txtBaksheeshAmount_KeyPress(object sender, KeyPressEventArgs e)
         private void txtBaksheeshAmount_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!Char.IsNumber(e.KeyChar) && e.KeyChar.ToString() != global.DecimalSeparator && !(e.KeyChar == (char)8))
+            if (!Char.IsNumber(e.KeyChar) && e.KeyChar.ToString() != global.DecimalSeparator && e.KeyChar != (char)8)
             {
                 e.Handled = true;
             }

@@ -118,7 +118,7 @@ namespace GallaRex
 
     private void txtInputValue_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if (!this.IsNumeric || char.IsNumber(e.KeyChar) || !(e.KeyChar.ToString() != global.DecimalSeparator) || e.KeyChar == (char) 8)
+      if (!this.IsNumeric || char.IsNumber(e.KeyChar) || e.KeyChar.ToString() == global.DecimalSeparator || e.KeyChar == (char) 8)
         return;
       e.Handled = true;
     }

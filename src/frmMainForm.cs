@@ -101,7 +101,7 @@ namespace GallaRex
 
 			aForm.LoadGeneralSettings();
 
-			if (!(!global.IsEmptyStrValue(global.ServerIP) && !global.IsEmptyStrValue(global.PremiumPath) && !global.IsEmptyStrValue(global.WorkFirm) && !global.IsEmptyStrValue(global.WorkYear)))
+			if (global.IsEmptyStrValue(global.ServerIP) || global.IsEmptyStrValue(global.PremiumPath) || global.IsEmptyStrValue(global.WorkFirm) || global.IsEmptyStrValue(global.WorkYear))
 			{
 				SplashForm.Close();
 				MessageBox.Show("Başlangıç Ayarlarını Yapmalısınız.");
@@ -183,9 +183,7 @@ namespace GallaRex
 			try { FillRestPlaceList(); } catch { MessageBox.Show("Bölümler Yüklenemedi."); }
 			try { FillTableList(string.Empty, 0); }	catch {MessageBox.Show("Masa Listesi Yüklenemedi, Veritabanını Kontrol Ediniz.");}
 
-			if (ConnectSocketClient())
-			{
-			}
+			ConnectSocketClient();
 
 			aDataSet = new DataSet();
 		}
@@ -415,8 +413,7 @@ namespace GallaRex
 			bool ReturnValue = false;
 			try
 			{
-				System.Text.Encoding DEncoder = System.Text.Encoding.UTF8;
-				byte[] AByte = DEncoder.GetBytes(Msg.ToCharArray());
+				byte[] AByte = System.Text.Encoding.UTF8.GetBytes(Msg);
 				aSocketClient.GetStream().Write(AByte, 0, AByte.Length);
 				ReturnValue = true;
 			}
@@ -731,7 +728,7 @@ namespace GallaRex
 			SelectRecordForm.cmbRecordList.Items.Add("İptal Edilen Ürünleri Yazdır");
 			SelectRecordForm.cmbRecordList.SelectedIndex = 0;
 			SelectRecordForm.ShowDialog();
-			if (!(SelectRecordForm.IsTransOK == false))
+			if (SelectRecordForm.IsTransOK)
 			{
 				switch (SelectRecordForm.cmbRecordList.SelectedIndex)
 				{
@@ -742,7 +739,7 @@ namespace GallaRex
 					case 1:
 						aSocketClient = null;
 						ConnectSocketClient();
-						if(!(!SendServerMessage("PrintCancelProduct-" + ReceiptNo)))
+						if(SendServerMessage("PrintCancelProduct-" + ReceiptNo))
 						{
 							MessageBox.Show("Yazdırma İşlemi Tamamlandı.");
 						}
@@ -807,7 +804,7 @@ namespace GallaRex
 		{
 			aSocketClient = null;
 			ConnectSocketClient();
-			if(!(!SendServerMessage("PrintFull-" + ReceiptNo)))
+			if(SendServerMessage("PrintFull-" + ReceiptNo))
 			{
 				UpdatePrintCounter();
 				if(IsManualPrint)
@@ -840,18 +837,18 @@ namespace GallaRex
 			SelectRecordForm.ShowDialog();
 			
 
-			if(!(SelectRecordForm.IsTransOK == false))
+			if(SelectRecordForm.IsTransOK)
 			{
 				frmProductSelect aProductSelectForm = new frmProductSelect();
 				aProductSelectForm.ReceiptID = TransID;
 				aProductSelectForm.PrinterName = SelectRecordForm.cmbRecordList.Text;
 				aProductSelectForm.ShowDialog();
-				if(!(!aProductSelectForm.IsTransOK))
+				if(aProductSelectForm.IsTransOK)
 				{
 					string CheckedProductList = aProductSelectForm.CheckedProductList;
 					aSocketClient = null;
 					ConnectSocketClient();
-					if(!(!SendServerMessage("Print-" + SelectRecordForm.cmbRecordList.SelectedIndex + "-" + ReceiptNo + "-" + CheckedProductList)))
+					if(SendServerMessage("Print-" + SelectRecordForm.cmbRecordList.SelectedIndex + "-" + ReceiptNo + "-" + CheckedProductList))
 					{
 						UpdatePrintCounter();
 						MessageBox.Show("Adisyon Fişi Seçtiğiniz Yazıcıya Gönderildi.");
@@ -1236,8 +1233,7 @@ namespace GallaRex
 		
 		private void button12_Click(object sender, System.EventArgs e)
 		{
-			bool CancelProduct = UserAuthor.IsDoCancelProduct;
-			if(CancelProduct)
+			if(UserAuthor.IsDoCancelProduct)
 			{
 				if(CheckConnectionDB())
 				{
@@ -1349,9 +1345,9 @@ namespace GallaRex
 
 			frmAccountClose aAccountClose;
 			
-			if (!(aForm.IsTransOK == false))
+			if (aForm.IsTransOK)
 			{
-				if (!(aForm.cmbRecordList.SelectedIndex != 1))
+				if (aForm.cmbRecordList.SelectedIndex == 1)
 				{
 					aAccountClose = new frmAccountClose();
 					aAccountClose.Amount = Convert.ToDouble(lblAmount.Text);
@@ -1364,7 +1360,7 @@ namespace GallaRex
 
 					aAccountClose.ShowDialog();
 
-					if (!(aAccountClose.IsClosedAccount == false))
+					if (aAccountClose.IsClosedAccount)
 					{
 						pnlTableAccountDetail.SendToBack();
 						lstTableList.Items[lstTableList.SelectedIndices[0]].ImageIndex = 0;
@@ -1570,8 +1566,7 @@ namespace GallaRex
 				{
 					if(TableNumber == lstTableList.Items[i].Text)
 					{
-						ListViewItem aItem  = new ListViewItem();
-						aItem = lstTableList.Items[i];
+						ListViewItem aItem = lstTableList.Items[i];
 						lstTableList.SelectedItems.Clear();
 						aItem.Selected = true;
 						LoadTableTransValue(aItem.Text, aItem);
