@@ -194,7 +194,7 @@ namespace GallaRex
 
 			try
 			{	
-				aSocketClient.Connect(global.CashMachineIP, IsNoneZero(global.PortNo));			
+				aSocketClient.Connect(global.CashMachineIP, StrToIntOrZero(global.PortNo));			
 				IsSockectConnected = true; 
 			}
 			catch{IsSockectConnected = false;}
@@ -531,7 +531,7 @@ namespace GallaRex
 				aCommand.Parameters.AddWithValue("@TransDate", DateTime.Now.ToShortDateString());
 				aCommand.Parameters.AddWithValue("@TransTime", DateTime.Now.ToLongTimeString());
 				aCommand.Parameters.AddWithValue("@TableCode", TableCode);
-				aCommand.Parameters.AddWithValue("@PersonCount", IsNoneZero(OpenTableStartupForm.txtPersonCount.Text));
+				aCommand.Parameters.AddWithValue("@PersonCount", StrToIntOrZero(OpenTableStartupForm.txtPersonCount.Text));
 				aCommand.Parameters.AddWithValue("@Waiter", global.CurrentUser);
 				aCommand.Parameters.AddWithValue("@WaiterNameAndSurName", global.UserNameAndSurName);
 				aCommand.Parameters.AddWithValue("@PresentCode", OpenTableStartupForm.txtPresentCode.Text);
@@ -1105,12 +1105,12 @@ namespace GallaRex
 			return Value ? "Evet" : "Hayır";
 		}
 		
-		private int IsNoneZero(string Value)
+		private int StrToIntOrZero(string Value)
 		{
 			return(Value == string.Empty) ? 0 : Convert.ToInt32(Value);
 		}	
 
-		private void button8_Click(object sender, System.EventArgs e)
+		private void btnDescription1_Click(object sender, System.EventArgs e)
 		{
 			btnDescription1.ContextMenu.Show(btnDescription1, new Point(btnDescription1.Location.X, btnDescription1.Location.Y));			
 		}
@@ -1408,7 +1408,7 @@ namespace GallaRex
 			FillTableList(cmbRestPlaceList.Text, 0);	
 		}
 
-		private void button11_Click(object sender, System.EventArgs e)
+		private void btnRefresh_Click(object sender, System.EventArgs e)
 		{	
 			btnRefresh.ContextMenu.Show(btnRefresh, new Point(btnRefresh.Location.X, btnRefresh.Location.Y));
 		}
@@ -1489,7 +1489,7 @@ namespace GallaRex
 			aReader.Close();
 		}
 
-		private void button11_Click_1(object sender, System.EventArgs e)
+		private void button11_Click(object sender, System.EventArgs e)
 		{
 			RefreshConnection(true);
 		}
@@ -1610,12 +1610,12 @@ namespace GallaRex
 			}
 		}
 
-		private void button8_Click_1(object sender, System.EventArgs e)
+		private void btnDescription2_Click(object sender, System.EventArgs e)
 		{
 			btnDescription2.ContextMenu.Show(btnDescription2, new Point(btnDescription2.Location.X, btnDescription2.Location.Y));	
 		}
 
-		private void button8_Click_2(object sender, System.EventArgs e)
+		private void button8_Click(object sender, System.EventArgs e)
 		{
 			PieceManagement();
 		}
@@ -1811,7 +1811,7 @@ namespace GallaRex
 			this.button8.Size = new System.Drawing.Size(81, 17);
 			this.button8.TabIndex = 65;
 			this.button8.Text = "Mik.Değiştir";
-			this.button8.Click += new System.EventHandler(this.button8_Click_2);
+			this.button8.Click += new System.EventHandler(this.button8_Click);
 			// 
 			// btnDescription2
 			// 
@@ -1822,7 +1822,7 @@ namespace GallaRex
 			this.btnDescription2.TabIndex = 55;
 			this.btnDescription2.Tag = "2";
 			this.btnDescription2.Text = "Açıkl. 2";
-			this.btnDescription2.Click += new System.EventHandler(this.button8_Click_1);
+			this.btnDescription2.Click += new System.EventHandler(this.btnDescription2_Click);
 			// 
 			// ctmDescription
 			// 
@@ -1865,7 +1865,7 @@ namespace GallaRex
 			this.btnDescription1.TabIndex = 35;
 			this.btnDescription1.Tag = "1";
 			this.btnDescription1.Text = "Açıkl. 1";
-			this.btnDescription1.Click += new System.EventHandler(this.button8_Click);
+			this.btnDescription1.Click += new System.EventHandler(this.btnDescription1_Click);
 			// 
 			// button7
 			// 
@@ -2082,7 +2082,7 @@ namespace GallaRex
 			this.button11.Size = new System.Drawing.Size(34, 20);
 			this.button11.TabIndex = 5;
 			this.button11.Text = "Yenile";
-			this.button11.Click += new System.EventHandler(this.button11_Click_1);
+			this.button11.Click += new System.EventHandler(this.button11_Click);
 			// 
 			// cmbRestPlaceList
 			// 
@@ -2101,7 +2101,7 @@ namespace GallaRex
 			this.btnRefresh.Size = new System.Drawing.Size(56, 20);
 			this.btnRefresh.TabIndex = 2;
 			this.btnRefresh.Text = "Masa";
-			this.btnRefresh.Click += new System.EventHandler(this.button11_Click);
+			this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
 			// 
 			// button10
 			// 

@@ -231,16 +231,16 @@ namespace GallaRex
 
     private void ExecCustomerList()
     {
-      frmCustomerList frmCustomerList = new frmCustomerList();
-      frmCustomerList.ShowDialog();
+      frmCustomerList customerList = new frmCustomerList();
+      customerList.ShowDialog();
       // Only a non-empty selected code overwrites both fields, so closing the list without a
       // choice keeps the earlier values.
-      if (frmCustomerList.SelectedPresentCode != string.Empty)
+      if (customerList.SelectedPresentCode != string.Empty)
       {
-        this.txtPresentCode.Text = frmCustomerList.SelectedPresentCode;
-        this.txtPresentTitle.Text = frmCustomerList.SelectedPresentTitle;
+        this.txtPresentCode.Text = customerList.SelectedPresentCode;
+        this.txtPresentTitle.Text = customerList.SelectedPresentTitle;
       }
-      frmCustomerList.Dispose();
+      customerList.Dispose();
     }
 
     private void chkIsGuest_CheckStateChanged(object sender, EventArgs e)

@@ -85,21 +85,20 @@ namespace GallaRex
         /// </summary>
         private string GetSelectString(bool IsFormShowing)
         {
-            string str1 = " where 1=1 ";
+            string whereClause = " where 1=1 ";
             // Used only by the first load, so the opening list holds only rows whose ID is 0 until
             // the user searches.
             if (IsFormShowing)
-                str1 += " and ID=0 ";
+                whereClause += " and ID=0 ";
             if (this.txtProductName.Text != string.Empty)
-                str1 = str1 + " and Upper(ProductName) Like @productname";
+                whereClause = whereClause + " and Upper(ProductName) Like @productname";
             // The group filter is skipped when nothing is selected, or when global.IsEmptyStrValue
             // reports the selected text empty, which covers the leading blank entry that
             // FillProductGroups adds.
             if (this.cmbProductGroup.SelectedIndex > -1 && !global.IsEmptyStrValue(this.cmbProductGroup.Items[this.cmbProductGroup.SelectedIndex].ToString()))
-                str1 = str1 + " and StockGroup = @stockgroup";
+                whereClause = whereClause + " and StockGroup = @stockgroup";
             // Both rows and groups are sorted with the pxw_turk collation.
-            string str2 = "select productcode, productname, saleprice1 from restproducts" + str1 + " order by productname collate pxw_turk ";
-            return str2;
+            return "select productcode, productname, saleprice1 from restproducts" + whereClause + " order by productname collate pxw_turk ";
         }
 
         private void AddSelectParameters(FbCommand fbCommand)
@@ -117,7 +116,7 @@ namespace GallaRex
         /// </summary>
         private string GetGroupCode(string GroupName)
         {
-            string empty = string.Empty;
+            string groupCode = string.Empty;
             if (frmMainForm.CheckConnectionDB())
             {
                 FbCommand fbCommand = new FbCommand();
@@ -128,12 +127,12 @@ namespace GallaRex
                 if (fbDataReader != null)
                 {
                     fbDataReader.Read();
-                    empty = fbDataReader["groupcode"].ToString();
+                    groupCode = fbDataReader["groupcode"].ToString();
                 }
                 fbDataReader.Dispose();
                 fbCommand.Dispose();
             }
-            return empty;
+            return groupCode;
         }
 
         private void FillProductRecords()

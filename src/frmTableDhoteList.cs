@@ -107,7 +107,7 @@ namespace GallaRex
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "frmTableDhoteList";
 			this.Text = "Fix Menü Listesi";
-			this.Load += new EventHandler(frmTabledhoteList_Load);
+			this.Load += new EventHandler(frmTableDhoteList_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -122,7 +122,7 @@ namespace GallaRex
 
 		#region Methods
 
-		private void frmTabledhoteList_Load(object sender, EventArgs e)
+		private void frmTableDhoteList_Load(object sender, EventArgs e)
 		{
 			SelectedTabledhoteID = string.Empty;
 			aDataSet = new DataSet();
@@ -180,7 +180,7 @@ namespace GallaRex
 		private void SetGridColumns()
 		{
 			// Renaming the result columns to these captions is what ties them to the MappingName
-			// values in SetColumnStyle; ID keeps its name so SetSelectedTabledhoteCode can read
+			// values in SetColumnStyle; ID keeps its name so SetSelectedTabledhoteID can read
 			// it, and it has no column style so it stays hidden.
 			aDataSet.Tables["RESTTABLEDHOTE"].Columns["TABLEDHOTENAME"].ColumnName = "Tabldot Adı";
 			aDataSet.Tables["RESTTABLEDHOTE"].Columns["TABLEDHOTECODE"].ColumnName = "Tabldot Kodu";
@@ -230,7 +230,7 @@ namespace GallaRex
 
 		private void TableDhoteSelectOrganization()
 		{
-			SetSelectedTabledhoteCode();
+			SetSelectedTabledhoteID();
 			if (SelectedTabledhoteID == string.Empty)
 			{
 				MessageBox.Show("Tabldot Seçimi Yapmadınız.");
@@ -239,7 +239,7 @@ namespace GallaRex
 			this.Close();
 		}
 
-		private void SetSelectedTabledhoteCode()
+		private void SetSelectedTabledhoteID()
 		{
 			// CurrentRowIndex is -1 when the grid has no current row, and past the rows on the empty
 			// new-row line, which both leave the selection empty; it counts the rows of the view,
