@@ -125,7 +125,7 @@ namespace GallaRex
                     }
                     if (global.IsSaveStockTrans) 
                     {
-                        #region Stock Texsaction
+                        #region Stock Transaction
                         try { InsertStockTrans(); }
                         catch (Exception Err) 
                         { ErrorMessage = Err.ToString(); IsTrans = false; }
@@ -246,7 +246,7 @@ namespace GallaRex
             this.txtDiscountAmount.Focus();
         }
         #endregion
-        #region 1.private void cmbPaymentKindList_SelectedValueChanged(object sender, EventArgs e)
+        #region private void cmbPaymentKindList_SelectedValueChanged(object sender, EventArgs e)
         private void cmbPaymentKindList_SelectedValueChanged(object sender, EventArgs e)
         {
             this.pnlBank.Visible = cmbPaymentKindList.SelectedIndex > 3;
@@ -291,7 +291,7 @@ namespace GallaRex
             }
         }
         #endregion
-        #region 2.private string GetInputValue()
+        #region private string GetInputValue()
         private String GetInputValue(String Title, String Description)
         {
             String ReturnValue="";
@@ -312,7 +312,7 @@ namespace GallaRex
             return ReturnValue;
         }
         #endregion
-        #region 3.private void InsertPayment(string Amount)
+        #region private void InsertPayment(string Amount)
         private void InsertPayment(String Amount)
         {
             if (!string.IsNullOrEmpty(Amount))

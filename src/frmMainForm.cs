@@ -704,7 +704,7 @@ namespace GallaRex
 		#region Print Events
 
 
-		//1. Yazdır Butonu
+		// Yazdır Butonu
 		private void button2_Click(object sender, System.EventArgs e)
 		{
 			if(UserAuthor.IsDoPrintReceipt)
