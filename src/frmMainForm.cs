@@ -1648,7 +1648,7 @@ namespace GallaRex
 							double UPrice = Convert.ToDouble(aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Fiyat"].ToString());                    
                             aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Miktar"] = ProductSelectManagement.ReturnPiece;
 							aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Detay Miktar"] = ProductSelectManagement.ReturnDetailPiece;
-							aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Tutar"] = Convert.ToDouble(ProductSelectManagement.ReturnPiece) * UPrice;
+							aDataSet.Tables["resttransdetail"].Rows[RowIndex]["Tutar"] = ProductSelectManagement.ReturnPiece * UPrice;
 
 							FbCommand aCommand = new FbCommand();
 							CheckCommandConnectionTransaction(aCommand);
